@@ -1,0 +1,8 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum AdSyncNameType
+    {
+        UPN = 1,
+        SID = 2
+    }
+}

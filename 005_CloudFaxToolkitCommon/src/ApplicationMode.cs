@@ -1,0 +1,8 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum ApplicationMode
+    {
+        CFT = 0,
+        RfConnect = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum LoginInfoMappingAttribute
+    {
+        EmrUserId,
+        EmrGroupId
+    }
+}

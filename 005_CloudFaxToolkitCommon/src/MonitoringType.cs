@@ -1,0 +1,7 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum MonitoringType
+    {
+        DropFolderFileCount = 0        
+    }
+}

@@ -1,0 +1,11 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum WfLoginConfigMapField
+    {
+        Id,
+        NameId,
+        UserName,
+        EmrUserId,
+        EmrGroupId
+    }
+}

@@ -1,0 +1,14 @@
+namespace CloudFaxToolkit.Common
+{
+    public enum WfProductConfigMapField
+    {
+            Id,
+            Name,
+            InboundNumber,
+            InboundCSID,
+            OutboundANI,
+            OutboundCSID,
+            FaxHeader,
+            DefaultCoverPageId
+    }
+}

@@ -1,0 +1,8 @@
+namespace CloudFaxToolkit.Common
+{
+    public interface iAdGroup
+    {
+        string GroupName { get; set; }
+        string DomainName { get; set; }
+    }
+}
