@@ -10,14 +10,6 @@ namespace CloudFaxToolkit.WebApi.Common
         PDF
     }
 
-    public enum StatusType
-    {
-        Info,
-        Warning,
-        Error,
-        Working
-    }
-
     public interface ILogger : IDisposable
     {
         void Init();

@@ -21,6 +21,10 @@ namespace CloudFaxToolkit.WebApi.Common
             this.StatusType = type;
         }
 
+        public FCException(string statusString, Exception inner) : this(statusString, StatusType.Error, "", inner)
+        {
+        }
+
         public void Publish()
         {
             FCException.Publish(this);
