@@ -3,6 +3,7 @@ using CloudFaxToolkit.Common.DAL;
 using MailKit.Net.Smtp;
 using MimeKit;
 using SuperCommon;
+using CloudFaxToolkit.WebApi.Common;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

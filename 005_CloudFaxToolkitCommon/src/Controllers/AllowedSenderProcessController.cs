@@ -9,8 +9,10 @@ using System.DirectoryServices.AccountManagement;
 using SELVILOR.SDK.Models;
 using SELVILOR.SDK.Common;
 using SuperCommon;
+using CloudFaxToolkit.WebApi.Common;
 using CloudFaxToolkit.Common.DAL;
 using SELVILOR.SDK.Mgt.Emails;
+using CloudFaxToolkit.Setup;
 using static CloudFaxToolkit.Common.AppFunctions;
 
 namespace CloudFaxToolkit.Common.Controllers
@@ -428,7 +430,7 @@ namespace CloudFaxToolkit.Common.Controllers
 			}
 		}
 
-		private static FCResult<string> AddAllowedSender(AllowedSender emailSender)
+		private static CftResult<string> AddAllowedSender(AllowedSender emailSender)
 		{
 			try
 			{
@@ -440,17 +442,17 @@ namespace CloudFaxToolkit.Common.Controllers
 				else
 				{
 					LogController.LogInfo(controllerName, "Successfull added allowed sender " + emailSender.EmailAddress + ".");
-					return new FCResult<string>(String.Empty);
+					return new CftResult<string>(String.Empty);
 				}
 			}
 			catch (Exception e)
 			{
 				LogController.LogError(controllerName, "Error adding allowed sender " + emailSender.EmailAddress + " with API: " + e.Message);
 			}
-			return new FCResult<string>(String.Empty, new Exception("Add Allowed Sender failed.  See previous messages for errors."));
+			return new CftResult<string>(String.Empty, new Exception("Add Allowed Sender failed.  See previous messages for errors."));
 		}
 
-		private static FCResult<string> RemoveAllowedSender(EmailSender emailSender)
+		private static CftResult<string> RemoveAllowedSender(EmailSender emailSender)
 		{
 			LogController.LogError(controllerName, "Deleting allowed sender " + emailSender.EmailAddress + " in the cloud.");
 			try
@@ -465,13 +467,13 @@ namespace CloudFaxToolkit.Common.Controllers
 				{
 					LogController.LogError(controllerName, "Deleting sender API response returned false.  Either The allowed sender doesn't exist or an error has occured on the API.");
 				}
-				return new FCResult<string>(String.Empty);
+				return new CftResult<string>(String.Empty);
 			}
 			catch(Exception e)
 			{
 				LogController.LogError(controllerName, "Deleting sender " + emailSender.EmailAddress + " failed.  Error message: " + e.Message);
 			}
-			return new FCResult<string>(String.Empty, new FCException("Remove Allowed Sender failed.  See previous messages for errors."));
+			return new CftResult<string>(String.Empty, new FCException("Remove Allowed Sender failed.  See previous messages for errors."));
 		}
 
 		#endregion

@@ -7,6 +7,7 @@ using SELVILOR.SDK.Fax;
 using SELVILOR.SDK.Mgt;
 using SELVILOR.SDK.Models;
 using System.Threading;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 
 namespace CloudFaxToolkit.Common.Controllers
 {

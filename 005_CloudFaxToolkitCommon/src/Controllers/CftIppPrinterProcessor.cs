@@ -1,5 +1,4 @@
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.Models;
 using System.Collections.Generic;
 using System.IO;
 using SELVILOR.SDK.Common;

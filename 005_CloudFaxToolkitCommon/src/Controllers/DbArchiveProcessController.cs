@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Threading;
 using SELVILOR.SDK.Common;
 using CloudFaxToolkit.Common.DAL;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 
 namespace CloudFaxToolkit.Common.Controllers
 {

@@ -19,6 +19,7 @@ using System.ComponentModel.Design.Serialization;
 using SELVILOR.SDK.Models.Internal;
 using static SELVILOR.SDK.Fax.FaxInterface;
 using static SELVILOR.SDK.Mgt.SecurityInterface;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 
 namespace CloudFaxToolkit.Common.Controllers
 {

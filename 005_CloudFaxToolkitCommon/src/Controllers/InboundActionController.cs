@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using SELVILOR.SDK.Common;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 
 namespace CloudFaxToolkit.Common.Controllers
 {

@@ -72,9 +72,9 @@ namespace CloudFaxToolkit.Common.Controllers
         /// </summary>
         /// <param name="controllerName"></param>
         /// <param name="message"></param>
-        public static void LogError(string controllerName, string Message, LogSeverity severity = LogSeverity.Error, LogVerbocity verbocity = LogVerbocity.Silent, LoggerType loggerType = LoggerType.Default)
+        public static void LogError(string controllerName, string logText, LogSeverity severity = LogSeverity.Error, LogVerbocity verbocity = LogVerbocity.Silent, LoggerType loggerType = LoggerType.Default)
         {
-            WriteLine(LogController.nodeName + " Error: " + Message, controllerName, "", severity, verbocity, loggerType);
+            WriteLine(LogController.nodeName + " Error: " + logText, controllerName, "", severity, verbocity, loggerType);
         }
 
         /// <summary>
@@ -92,9 +92,9 @@ namespace CloudFaxToolkit.Common.Controllers
         /// </summary>
         /// <param name="controllerName"></param>
         /// <param name="message"></param>
-        public static void LogInfo(string controllerName, string Message, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Everything, LoggerType loggerType = LoggerType.Default)
+        public static void LogInfo(string controllerName, string logText, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Everything, LoggerType loggerType = LoggerType.Default)
         {
-            WriteLine(LogController.nodeName + " Info: " + Message, controllerName, "", severity, verbocity, loggerType);
+            WriteLine(LogController.nodeName + " Info: " + logText, controllerName, "", severity, verbocity, loggerType);
         }
 
         /// <summary>

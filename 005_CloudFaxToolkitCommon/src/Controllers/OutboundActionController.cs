@@ -281,7 +281,7 @@ namespace CloudFaxToolkit.Common.Controllers
             EpicNotificationConfig config = (EpicNotificationConfig)serializer.Deserialize(new System.IO.StringReader(action.ActionConfig.ActionInfo));
 
             //Prepare the request
-            string text = config.UserName + ":" + SuperCommon.StringExtensionMethods2.Jumble(config.Password);
+            string text = config.UserName + ":" + config.Password.Jumble();
             string auth = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(text));
             WebRequest request = WebRequest.Create(config.ApiUrl);
             request.ContentType = "application/json";

@@ -188,7 +188,7 @@ namespace CloudFaxToolkit.Common.Controllers
         public static PurgedFolder GetPurgeFolderFromXmlString(string xmlString)
         {
             PurgedFolder f = null;
-            var serializer = new XmlSerializer(typeof(CloudFaxToolkit.Common.DAL.PurgedFolder));
+            var serializer = new XmlSerializer(typeof(CloudFaxToolkit.Common.PurgedFolder));
             f = (PurgedFolder)serializer.Deserialize(new System.IO.StringReader(xmlString));
             return f;
         }
@@ -196,7 +196,7 @@ namespace CloudFaxToolkit.Common.Controllers
         {
             string d = null;
             var stringwriter = new System.IO.StringWriter();
-            var serializer = new XmlSerializer(typeof(CloudFaxToolkit.Common.DAL.PurgedFolder));
+            var serializer = new XmlSerializer(typeof(CloudFaxToolkit.Common.PurgedFolder));
             serializer.Serialize(stringwriter, purgedFolder);
             d = stringwriter.ToString();
             return d;

@@ -1,7 +1,5 @@
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using SuperCommon.Files;
-using SuperCommon.Strings;
+using static CloudFaxToolkit.Common.DAL.Report;
 using System;
 using System.Collections.Generic;
 using System.IO;

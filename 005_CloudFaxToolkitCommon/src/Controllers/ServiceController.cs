@@ -1,6 +1,7 @@
 using System;
 using CloudFaxToolkit.Common.DAL;
 using SELVILOR.SDK.Common;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 
 namespace CloudFaxToolkit.Common.Controllers
 {

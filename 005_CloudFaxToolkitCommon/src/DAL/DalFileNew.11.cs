@@ -5,7 +5,6 @@ using SELVILOR.SDK.Models;
 using SELVILOR.SDK.Common.Models;
 using System.Xml.Serialization;
 using System.IO;
-using CloudFaxToolkit.Common.Models;
 using FaxCoverPageOptions = SELVILOR.SDK.Models.FaxCoverPageOptions;
 namespace CloudFaxToolkit.Common.DAL
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
-using CloudFaxToolkit.Utility;
 using SELVILOR.SDK.Common;
 using SELVILOR.SDK.Models;
 

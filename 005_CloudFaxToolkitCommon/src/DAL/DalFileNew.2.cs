@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.Helpers;
 using log4net;
 
 namespace CloudFaxToolkit.Common.DAL

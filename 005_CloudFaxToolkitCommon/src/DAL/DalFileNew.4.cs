@@ -1,5 +1,3 @@
-using CloudFaxToolkit.Common.Extensions;
-using CloudFaxToolkit.Common.Log4Net;
 using log4net;
 using System;
 using System.Data.SQLite;

@@ -1,5 +1,4 @@
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Data.SQLite;
 using System.Data;
-using CloudFaxToolkit.Core;
 using System;
 using System.DirectoryServices.AccountManagement;
 using System.IO;

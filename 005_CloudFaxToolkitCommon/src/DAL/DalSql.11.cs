@@ -1,6 +1,5 @@
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.PassThru;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,8 +4,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using SuperCommon;
 using SELVILOR.SDK.Models;
-using CloudFaxToolkit.Common.MGT;
-using Report;
+using static CloudFaxToolkit.Common.DAL.Report;
 
 namespace CloudFaxToolkit.Common.DAL
 {

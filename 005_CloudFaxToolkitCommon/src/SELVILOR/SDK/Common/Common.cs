@@ -12,6 +12,8 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using SuperCommon;
+using CloudFaxToolkit.Common;
+using CloudFaxToolkit.WebApi.Common;
 
 using log4net;
 using log4net.Appender;
