@@ -29,7 +29,8 @@ namespace SELVILOR.SDK.Mgt
         }
 
         /// <summary>
-        /// The published version of the application under the brand, and where to get it.
+        /// The published version of the application under the brand, where to get it, and the
+        /// brand's support address.
         /// </summary>
         public static ApiResult<BrandedAppInfo> GetBrandedAppInfo(string applicationName, string brandName)
         {
@@ -38,7 +39,7 @@ namespace SELVILOR.SDK.Mgt
                 StoredBrandedApp app = store.BrandedApps.FirstOrDefault(i => string.Equals(i.Application, applicationName, StringComparison.OrdinalIgnoreCase) && string.Equals(i.Brand, brandName, StringComparison.OrdinalIgnoreCase));
                 if (app == null)
                     throw new ApiException("No application " + applicationName + " is published for brand " + brandName + ".");
-                return new BrandedAppInfo() { CurrentVersion = app.CurrentVersion, UpdateUrl = app.UpdateUrl };
+                return new BrandedAppInfo() { CurrentVersion = app.CurrentVersion, UpdateUrl = app.UpdateUrl, SupportEmail = app.SupportEmail };
             });
         }
     }

@@ -99,13 +99,15 @@ namespace SELVILOR.SDK.Models
     }
 
     /// <summary>
-    /// The published client version of a branded application, and where to get it.
+    /// The published client version of a branded application, where to get it, and whom to
+    /// write to for support.
     /// </summary>
     [Serializable]
     public class BrandedAppInfo
     {
         public string CurrentVersion { get; set; }
         public string UpdateUrl { get; set; }
+        public string SupportEmail { get; set; }
 
         public BrandedAppInfo()
         {

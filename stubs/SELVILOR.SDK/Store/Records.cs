@@ -89,6 +89,7 @@ namespace SELVILOR.SDK.Store
         public string Brand { get; set; }
         public string CurrentVersion { get; set; }
         public string UpdateUrl { get; set; }
+        public string SupportEmail { get; set; }
     }
 
     /// <summary>
