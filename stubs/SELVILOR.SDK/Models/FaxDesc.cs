@@ -44,7 +44,7 @@ namespace SELVILOR.SDK.Models
     /// </summary>
     public class FaxCallInfo
     {
-        public CallResult CallResult { get; set; } = CallResult.Unknown;
+        public CallResult CallResult { get; set; }
         public string OrigNumber { get; set; }
         public string OrigCSID { get; set; }
         public string TermNumber { get; set; }

@@ -132,9 +132,35 @@ namespace SELVILOR.SDK.Store
                 fax.CustKeys.AddRange(element.Elements("CustKey").Select(i => (string)i.Attribute("Value")));
                 foreach (XElement param in element.Elements("Param"))
                     fax.Params[(string)param.Attribute("Name")] = (string)param.Attribute("Value");
+                store.CompleteFax(fax);
                 store.Faxes.Add(fax);
             }
             return store;
+        }
+
+        /// <summary>
+        /// Fills in what a fax placed in the file may leave out: the call that brought an inbound
+        /// fax in (on its fax line's number), when each call ended (when the fax was made), and
+        /// the format of each document (from its content).
+        /// </summary>
+        private void CompleteFax(StoredFax fax)
+        {
+            Product product = Products.FirstOrDefault(i => i.Id == fax.ProductId);
+            if (fax.Calls.Count == 0 && fax.Direction == Direction.Inbound && product != null)
+            {
+                fax.Calls.Add(new FaxCallInfo() { CallResult = CallResult.Success, TermNumber = product.InboundNumber, TermCSID = product.InboundCSID });
+                _completed = true;
+            }
+            foreach (FaxCallInfo call in fax.Calls.Where(i => !i.CompletedUTC.HasValue))
+            {
+                call.CompletedUTC = fax.CreatedUtc;
+                _completed = true;
+            }
+            foreach (StoredDocument document in fax.Documents.Where(i => !i.Format.HasValue && File.Exists(i.FullPath(Folder))))
+            {
+                document.Format = DocumentPages.FormatOf(document.FullPath(Folder));
+                _completed |= document.Format.HasValue;
+            }
         }
 
         private void Save()
