@@ -5,7 +5,6 @@ using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
 using System.Linq;
 using System.Net.Mail;
-using SELVILOR.SDK.Enums;
 using SELVILOR.SDK.Models;
 
 namespace CloudFaxToolkit.Common

@@ -7,7 +7,6 @@ using System.Security;
 using log4net;
 using SELVILOR.SDK.Models;
 using SELVILOR.SDK.Mgt;
-using SELVILOR.SDK.Enums;
 using SELVILOR.SDK.Fax;
 
 namespace CloudFaxToolkit.Common

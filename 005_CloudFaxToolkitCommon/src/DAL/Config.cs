@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Printing;
 using SELVILOR.SDK.Common;
 using SELVILOR.SDK.Models;
-using SELVILOR.SDK.Utility;
 
 namespace CloudFaxToolkit.Common.DAL
 {

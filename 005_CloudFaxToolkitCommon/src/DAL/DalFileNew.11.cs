@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using SELVILOR.SDK.Models;
-using SELVILOR.SDK.Common.Models;
 using System.Xml.Serialization;
 using System.IO;
-using FaxCoverPageOptions = SELVILOR.SDK.Models.FaxCoverPageOptions;
 namespace CloudFaxToolkit.Common.DAL
 {
     public partial class DalFileNew : IDal

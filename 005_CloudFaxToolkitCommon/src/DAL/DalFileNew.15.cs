@@ -6,7 +6,6 @@ using FaxConfigOutboundMapping = CloudFaxToolkit.Common.DAL.FaxConfigOutboundMap
 using CloudFaxToolkit.Common.DAL;
 using SELVILOR.SDK.Common;
 using SELVILOR.SDK.Models;
-using SELVILOR.SDK.Utility;
 
 namespace CloudFaxToolkit.Common.DAL
 {

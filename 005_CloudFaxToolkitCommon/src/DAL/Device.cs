@@ -1,7 +1,6 @@
 using System;
 using SELVILOR.SDK.Common;
 using SELVILOR.SDK.Models;
-using SELVILOR.SDK.Utility;
 
 namespace CloudFaxToolkit.Common.DAL
 {

@@ -7,7 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Serialization;
 using SELVILOR.SDK.Common;
 using SELVILOR.SDK.Models;
-using SELVILOR.SDK.Utility;
 
 namespace CloudFaxToolkit.Common.DAL
 {
