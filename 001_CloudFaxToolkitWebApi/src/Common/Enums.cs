@@ -1,4 +1,4 @@
-using CloudFaxToolkit.SDK.Common;
+using SuperCommon;
 using System;
 using System.Collections.Generic;
 

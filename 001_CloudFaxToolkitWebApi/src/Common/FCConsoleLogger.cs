@@ -1,5 +1,4 @@
 using System;
-using CloudFaxToolkit.SDK;
 
 namespace CloudFaxToolkit.WebApi.Common
 {

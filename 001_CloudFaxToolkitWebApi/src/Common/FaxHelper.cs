@@ -1,4 +1,4 @@
-using CloudFaxToolkit.SDK.Common;
+using SuperCommon;
 using CloudFaxToolkit.SDK.Models;
 using CloudFaxToolkit.WebApi.Config;
 using CloudFaxToolkit.WebApi.Controllers;
@@ -32,7 +32,7 @@ namespace CloudFaxToolkit.WebApi.Common
             }
             catch (Exception ex)
             {
-                string errorMsg = string.Format("Error creating fax. ${0}", ex.Message);
+                string errorMsg = string.Format("Error creating fax. {0}", ex.Message);
                 LogController.LogError(controllerName, errorMsg);
                 return new ApiResult<ResultFaxSendFromLogin>(false, string.Format("{0}: {1}", Config.Config.NodeName, errorMsg), new ResultFaxSendFromLogin(false));
             }
@@ -85,7 +85,7 @@ namespace CloudFaxToolkit.WebApi.Common
                 case ApiApplication.CloudFax:
 
                     outboundFaxParameters = DalController.PrintDriverConfigGet();
-                    outboundFaxParameters.WorkerNode = Config.Config.NodeName;
+                    if (outboundFaxParameters != null) outboundFaxParameters.WorkerNode = Config.Config.NodeName;
 
                     // Check the configuration of the cloud fax server
                     if (!OutboundFaxParametersAreValid(outboundFaxParameters))
@@ -168,7 +168,7 @@ namespace CloudFaxToolkit.WebApi.Common
                 return false;
             if (String.IsNullOrEmpty(outboundFaxParameters.WorkerNode))
                 return false;
-            if (String.IsNullOrEmpty(outboundFaxParameters.WorkerNode))
+            if (String.IsNullOrEmpty(outboundFaxParameters.AttachmentDirPath))
                 return false;
 
             return successFlag;
@@ -239,7 +239,7 @@ namespace CloudFaxToolkit.WebApi.Common
             // Build the full attachment directory path
             // Get the guid directory path
             Guid attachmentGuid = Guid.NewGuid();
-            string attachmentDirectory = string.Format(@"{0}\{1}\{2}\{3}", attachmentDirPath, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH"), attachmentGuid);
+            string attachmentDirectory = Path.Combine(attachmentDirPath, DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HH"), attachmentGuid.ToString());
 
             // Create the sub directory
             if (!Directory.Exists(attachmentDirectory))

@@ -1,4 +1,4 @@
-using CloudFaxToolkit.SDK.Common;
+using SELVILOR.SDK.Common;
 using CloudFaxToolkit.SDK.Models;
 using System.Net.Http;
 using System.Text;

@@ -1,9 +1,8 @@
-using CloudFaxToolkit.SDK.Common;
+using SELVILOR.SDK.Common;
 using CloudFaxToolkit.SDK.Models;
 using CloudFaxToolkit.WebApi.Common;
 using CloudFaxToolkit.WebApi.Controllers;
 using CloudFaxToolkit.WebApi.DAL;
-using CloudFaxToolkit.WebApi.MgtApi.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -297,7 +297,7 @@ namespace CloudFaxToolkit.WebApi.Config
         {
             get
             {
-                String name = CloudFaxToolkit.WebApi.Common.OSVersionInfo.Name;
+                String name = SuperCommon.OSVersionInfo.Name;
 
                 // The first match wins, so server years are checked before desktop names. A name
                 // containing "Windows 8.1" also matches "Windows 8". A name with none of these

@@ -1,6 +1,4 @@
-using CloudFaxToolkit.SDK.Common;
 using CloudFaxToolkit.SDK.Models;
-using CloudFaxToolkit.WebApi.Classes;
 using CloudFaxToolkit.WebApi.Common;
 using CloudFaxToolkit.WebApi.Config;
 using System.Net.Http;

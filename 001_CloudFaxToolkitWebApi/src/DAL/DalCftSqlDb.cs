@@ -10,13 +10,11 @@ using System.IO;
 
 using CloudFaxToolkit.WebApi.Common;
 using CloudFaxToolkit.WebApi.Controllers;
-using CloudFaxToolkit.WebApi.Common.EMR;
 using System.Net.Mime;
 
 using System.Web.Configuration;
 using System.Web.Hosting;
-using CloudFaxToolkit.WebApi.Common.SP_List_Class;
-using CloudFaxToolkit.SDK.Common;
+using SELVILOR.SDK.Common;
 
 namespace CloudFaxToolkit.WebApi.DAL
 {
