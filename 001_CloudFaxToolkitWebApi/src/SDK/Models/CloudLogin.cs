@@ -32,10 +32,14 @@ namespace CloudFaxToolkit.SDK.Models
 
     /// <summary>
     /// What an ACL or a cover page belongs to: one fax line (CftDomain) or everyone (CftGlobal).
+    /// The values and the stored XML names are those of the cloud's ACL types that the service writes
+    /// into the cache tables: a fax line is a Product, everyone is the Account.
     /// </summary>
     public enum ACLType
     {
-        CftDomain,
-        CftGlobal
+        [System.Xml.Serialization.XmlEnum("Product")]
+        CftDomain = 1,
+        [System.Xml.Serialization.XmlEnum("Account")]
+        CftGlobal = 2
     }
 }

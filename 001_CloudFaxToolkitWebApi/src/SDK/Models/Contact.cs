@@ -26,6 +26,6 @@ namespace CloudFaxToolkit.SDK.Models
     /// </summary>
     public enum ContactVisibility
     {
-        Domain
+        Domain = 1
     }
 }

@@ -39,6 +39,6 @@ namespace CloudFaxToolkit.SDK.Models
     /// </summary>
     public enum TxFaxApiResultStatus
     {
-        Waiting = 1
+        Waiting = 2
     }
 }
