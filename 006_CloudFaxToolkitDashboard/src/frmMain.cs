@@ -1,8 +1,9 @@
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.Helpers;
+using CloudFaxToolkit.Gui;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -624,7 +625,7 @@ namespace CloudFaxToolkit.Dashboard
 					foreach (DataGridViewRow selectedRow in dgvDashboardInboundActions.SelectedRows)
 					{
 						InboundAction inboundAction = DalController.InboundActionGet(Guid.Parse(selectedRow.Cells["FaxInfoInboundId"].Value.ToString()), Guid.Parse(selectedRow.Cells["InboundActionConfigId"].Value.ToString()));
-						inboundAction.Status = ProcessStatus.Pending;
+						inboundAction.Status = ProcessStatus.Incomplete;
 						DalController.InboundActionUpdate(inboundAction);
 					}
 					MessageBox.Show("Inbound actions successfully resubmitted.");
@@ -686,7 +687,7 @@ namespace CloudFaxToolkit.Dashboard
 				// modes. The empty catch covers views that do not have these columns.
 				try
 				{
-					if (AppConfig.AppMode != ApplicationMode.Tx)
+					if (AppConfig.AppMode != ApplicationMode.RfConnect)
 					{
 						dgvDashboardOutbound.Columns["RF_xsi"].Visible = false;
 						dgvDashboardOutbound.Columns["RF_State"].Visible = false;
@@ -734,11 +735,11 @@ namespace CloudFaxToolkit.Dashboard
 						{
 							MessageBox.Show(string.Format("Fax with FaxID {0} resubmission skipped - this fax has met the maximum retry count of 5", faxInfoOutbound.FaxId), "Fax Resubmission Skipped");
 						}
-						else if (faxInfoOutbound.WfApiFaxSendSubmitStatus == ProcessStatus.Pending)
+						else if (faxInfoOutbound.WfApiFaxSendSubmitStatus == ProcessStatus.Incomplete)
 						{
 							MessageBox.Show(string.Format("Fax with FaxID {0} resubmission skipped - this fax is waiting for the service to submit the fax to the API.", faxInfoOutbound.FaxId), "Fax Resubmission Skipped");
 						}
-						else if (faxInfoOutbound.WfApiFaxResultRetrieveStatus == ProcessStatus.Pending && faxInfoOutbound.WfApiFaxSendSubmitStatus == ProcessStatus.Success)
+						else if (faxInfoOutbound.WfApiFaxResultRetrieveStatus == ProcessStatus.Incomplete && faxInfoOutbound.WfApiFaxSendSubmitStatus == ProcessStatus.Complete)
 						{
 							MessageBox.Show(string.Format("Fax with FaxID {0} resubmission skipped - this fax is waiting for the service to retrieve transmission results.", faxInfoOutbound.FaxId), "Fax Resubmission Skipped");
 						}
@@ -746,7 +747,7 @@ namespace CloudFaxToolkit.Dashboard
 						{
 							MessageBox.Show(string.Format("Fax with FaxID {0} resubmission skipped - this fax has a successful transmission result.", faxInfoOutbound.FaxId), "Fax Resubmission Skipped");
 						}
-						else if (faxInfoOutbound.SourceType == FaxSourceType.Api)
+						else if (faxInfoOutbound.SourceType == FaxSourceType.CloudSync)
 						{
 							MessageBox.Show(string.Format("Fax with FaxID {0} resubmission skipped - you cannot resubmit a fax that was not created with CFT.", faxInfoOutbound.FaxId), "Fax Resubmission Skipped");
 						}
@@ -785,7 +786,7 @@ namespace CloudFaxToolkit.Dashboard
 					foreach (DataGridViewRow selectedRow in dgvDashboardOutbound.SelectedRows)
 					{
 						FaxInfoOutbound faxInfoOutbound = DalController.FaxInfoOutboundGetById(Guid.Parse(selectedRow.Cells["CftFaxId"].Value.ToString()));
-						faxInfoOutbound.PrintResultStatus = ProcessStatus.Pending;
+						faxInfoOutbound.PrintResultStatus = ProcessStatus.Incomplete;
 						DalController.FaxInfoOutboundUpdate(faxInfoOutbound);
 					}
 					MessageBox.Show("Notifications successfully resubmitted.");
@@ -803,7 +804,7 @@ namespace CloudFaxToolkit.Dashboard
 		/// </summary>
 		private void dgvDashboardOutbound_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (AppConfig.AppMode == ApplicationMode.Tx && e.Button == MouseButtons.Right && dgvDashboardOutbound.SelectedRows.Count > 0)
+			if (AppConfig.AppMode == ApplicationMode.RfConnect && e.Button == MouseButtons.Right && dgvDashboardOutbound.SelectedRows.Count > 0)
 			{
 				ctx.Items.Clear();
 				ctx.Items.Add("Clear Outbound Fax Claim(s)");
@@ -830,7 +831,7 @@ namespace CloudFaxToolkit.Dashboard
 				dgvDashboardInbound.DataSource = new SortableBindingList<FaxInfoInboundView>(ReportController.FaxInfoInboundViewGetByFilter(start, end, timeZoneOffset, txtInboundFilterFaxNumber.Text, (ProcessStatusSelector)cmbInboundFaxDownloadStatusFilter.SelectedItem));
 				try
 				{
-					if (AppConfig.AppMode != ApplicationMode.Tx)
+					if (AppConfig.AppMode != ApplicationMode.RfConnect)
 					{
 						dgvDashboardInbound.Columns["RF_xsi"].Visible = false;
 						dgvDashboardInbound.Columns["RF_State"].Visible = false;
@@ -859,7 +860,7 @@ namespace CloudFaxToolkit.Dashboard
 
 		private void dgvDashboardInbound_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (AppConfig.AppMode == ApplicationMode.Tx && e.Button == MouseButtons.Right && dgvDashboardInbound.SelectedRows.Count > 0)
+			if (AppConfig.AppMode == ApplicationMode.RfConnect && e.Button == MouseButtons.Right && dgvDashboardInbound.SelectedRows.Count > 0)
 			{
 				ctx.Items.Clear();
 				ctx.Items.Add("Clear Inbound Fax Claim(s)");
@@ -902,13 +903,13 @@ namespace CloudFaxToolkit.Dashboard
 					foreach (DataGridViewRow selectedRow in dgvScheduledProcesses.SelectedRows)
 					{
 						Process process = DalController.ProcessGetById(Guid.Parse(selectedRow.Cells["Id"].Value.ToString()));
-						if (process.Status == ProcessStatus.Pending && process.NextStartUtc < DateTime.UtcNow)
+						if (process.Status == ProcessStatus.Incomplete && process.NextStartUtc < DateTime.UtcNow)
 						{
 							MessageBox.Show("This process appears to be running already or will run at next opportunity. Aborting reschedule.");
 							continue;
 						}
 						process.NodeClaim = null;
-						process.Status = ProcessStatus.Pending;
+						process.Status = ProcessStatus.Incomplete;
 						process.NextStartUtc = DateTime.UtcNow;
 						DalController.ProcessUpdate(process);
 					}
@@ -1276,7 +1277,7 @@ namespace CloudFaxToolkit.Dashboard
 					foreach (DataGridViewRow selectedRow in dgvOutboundActions.SelectedRows)
 					{
 						OutboundAction outboundAction = DalController.OutboundActionGet(Guid.Parse(selectedRow.Cells["FaxInfoOutboundId"].Value.ToString()), Guid.Parse(selectedRow.Cells["OutboundActionConfigId"].Value.ToString()));
-						outboundAction.Status = ProcessStatus.Pending;
+						outboundAction.Status = ProcessStatus.Incomplete;
 						DalController.OutboundActionUpdate(outboundAction);
 					}
 					MessageBox.Show("Outbound actions successfully resubmitted.");
