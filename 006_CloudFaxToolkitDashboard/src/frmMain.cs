@@ -885,7 +885,7 @@ namespace CloudFaxToolkit.Dashboard
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show("Error loading Alert data. " + ex.Message);
+				MessageBox.Show("Error loading Scheduled Process data. " + ex.Message);
 			}
 		}
 
@@ -913,10 +913,9 @@ namespace CloudFaxToolkit.Dashboard
 						process.NextStartUtc = DateTime.UtcNow;
 						DalController.ProcessUpdate(process);
 					}
+					refreshDashboardScheduledProcesses();
+					MessageBox.Show("Processes successfully resubmitted.");
 				}
-				// Runs even when the user answers No. The success message is then shown as well.
-				refreshDashboardScheduledProcesses();
-				MessageBox.Show("Processes successfully resubmitted.");
 			}
 			catch (Exception ex)
 			{
@@ -1286,7 +1285,7 @@ namespace CloudFaxToolkit.Dashboard
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show("Error resubmitting inbound action. " + ex.Message);
+				MessageBox.Show("Error resubmitting outbound action. " + ex.Message);
 			}
 		}
 
