@@ -92,6 +92,15 @@ namespace CloudFaxToolkit.Tests.Dashboard
                 Assert.Equal(7, Values(0).Last());
                 Assert.Equal(7, Values(0).Sum());
                 Assert.Equal(2, Values(1).Sum());
+
+                // The hourly timer refreshes from a pool thread, through the grids' Invoke.
+                InboundFax("2125550100", at, pages: 6);
+                var timed = System.Threading.Tasks.Task.Run(() => typeof(frmMain).GetMethod("aTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }));
+                while (!timed.IsCompleted)
+                    Application.DoEvents();
+                timed.Wait();
+                Assert.Contains(Rows<VolumeMetric>(Get<DataGridView>(form, "dgvStats2")), v => v.Description == "Inbound" && v.Volume == 2 && v.Pages == 8);
+                Assert.Equal(8, Values(1).Sum());
             }
         }
 
