@@ -129,6 +129,7 @@ namespace CloudFaxToolkit.Tests.Dashboard
         public void TxMode_ClearClaims_ReleasesTheSelectedInboundAndOutboundFaxes()
         {
             var appMode = typeof(AppConfig).GetField("_AppMode", BindingFlags.NonPublic | BindingFlags.Static);
+            var setting = appMode.GetValue(null);
             using (var form = Open())
             {
                 var inbound = InboundFax("2125550100", LastHour());
@@ -163,7 +164,7 @@ namespace CloudFaxToolkit.Tests.Dashboard
                 }
                 finally
                 {
-                    appMode.SetValue(null, null);
+                    appMode.SetValue(null, setting);
                 }
 
                 inbound = DalController.FaxInfoInboundGetById(inbound.WfApiId);
