@@ -1,4 +1,3 @@
-using PriteDor.Setup;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,92 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+
+namespace CloudFaxToolkit.Setup
+{
+    partial class ctrl_ServiceControl_Start
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label2 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.cmdStart = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(45, 58);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(503, 45);
+            this.label2.TabIndex = 38;
+            this.label2.Text = "Click \'Start Service\' to start the CFT service.  Hit Next when the service successf" +
+    "ully starts.";
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.label5.Location = new System.Drawing.Point(27, 23);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(131, 20);
+            this.label5.TabIndex = 37;
+            this.label5.Text = "Service Control";
+            // 
+            // cmdStart
+            // 
+            this.cmdStart.Location = new System.Drawing.Point(48, 106);
+            this.cmdStart.Name = "cmdStart";
+            this.cmdStart.Size = new System.Drawing.Size(90, 29);
+            this.cmdStart.TabIndex = 35;
+            this.cmdStart.Text = "Start Service";
+            this.cmdStart.UseVisualStyleBackColor = true;
+            this.cmdStart.Click += new System.EventHandler(this.cmdStart_Click);
+            // 
+            // ctrl_ServiceControl_Start
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.cmdStart);
+            this.Name = "ctrl_ServiceControl_Start";
+            this.Size = new System.Drawing.Size(655, 337);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private Label label2;
+        private Label label5;
+        private Button cmdStart;
+
+
+
+    }
+}
