@@ -725,12 +725,11 @@ namespace CloudFaxToolkit.Setup
             }
 
             bkworker.ReportProgress(50, "Searching for template DB file.");
-            string dbTemplateFolder = Path.Combine(SetupInfo.TempFolder, "DB");
+            string dbTemplateFolder = Path.Combine(SetupInfo.TempFolder, "Db");
             string dbTemplateFilePath = Path.Combine(dbTemplateFolder, "NewDb.sqllite");
            
 
-            // The template is looked up in "DB" while the script methods use "Db". Windows paths
-            // are case-insensitive, so both name the same folder.
+            // The template sits in the same "Db" folder as the scripts.
             if (!Directory.Exists(dbTemplateFolder) || !FileHelper.HaveUnzipped)
             {
                 //We need to extract.

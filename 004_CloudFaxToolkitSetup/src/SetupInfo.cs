@@ -87,6 +87,7 @@ namespace CloudFaxToolkit.Setup
             dt = dt.Date;
             string dateStr = dt.ToShortDateString();
             RegistryInstall install = new RegistryInstall();
+            install.BasePath = SetupInfo.BaseFolder;
             return install;
         }
 

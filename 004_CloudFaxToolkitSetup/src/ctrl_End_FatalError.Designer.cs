@@ -60,6 +60,7 @@ namespace CloudFaxToolkit.Setup
             this.txtStatus.Name = "txtStatus";
             this.txtStatus.ReadOnly = true;
             this.txtStatus.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.txtStatus.WordWrap = false;
             this.txtStatus.Size = new System.Drawing.Size(560, 180);
             this.txtStatus.TabIndex = 34;
             // 
