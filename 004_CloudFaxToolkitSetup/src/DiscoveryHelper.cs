@@ -108,14 +108,18 @@ namespace CloudFaxToolkit.Setup
                 var dirInfo = new DirectoryInfo(serviceFolderPath);
                 var fileInfos = dirInfo.GetFiles();
                 
-                // First throws if the folder has no file with ".exe" in its name; the first such
-                // file decides the version.
-                var fileInfo = fileInfos.First(i => i.Name.Contains(".exe"));
+                // First throws if the folder has no ".exe" file; the first such file decides the
+                // version. A name that only holds ".exe" (X.exe.config) is not a program.
+                var fileInfo = fileInfos.First(i => i.Name.EndsWith(".exe"));
 
                 install.ServiceVersion = GetVersion(fileInfo);
                 install.InstallUTC = fileInfo.CreationTimeUtc;
 
-                var serviceControllers = SvcHelper.FindAllServices("CloudFax Toolkit Enterprise", "");
+                // As in discovery's own service search, a service list that can't be read counts as
+                // no services; the install is still described from its files.
+                List<System.ServiceProcess.ServiceController> serviceControllers;
+                try { serviceControllers = SvcHelper.FindAllServices("CloudFax Toolkit Enterprise", ""); }
+                catch { serviceControllers = new List<System.ServiceProcess.ServiceController>(); }
                 
                 // Locate service instance we are using - key part is it's the right image path
                 foreach (var serviceController in serviceControllers)
@@ -136,7 +140,7 @@ namespace CloudFaxToolkit.Setup
                 serviceControllers.ForEach(i=>i.Dispose());
 
                 // xml settings edit support
-                FileInfo configPath = fileInfos.FirstOrDefault(i => i.Name.Contains(".config"));
+                FileInfo configPath = fileInfos.FirstOrDefault(i => i.Name.EndsWith(".exe.config"));
                 if (configPath == null)
                 {
                     return;
@@ -158,7 +162,7 @@ namespace CloudFaxToolkit.Setup
                 var dirInfo = new DirectoryInfo(serviceFolderPath);
                 var fileInfos = dirInfo.GetFiles();
                
-                var fileInfo = fileInfos.First(i => i.Name.Contains(".exe"));
+                var fileInfo = fileInfos.First(i => i.Name.EndsWith(".exe"));
                 
                 install.ClientVersion = GetVersion(fileInfo);
                 install.InstallUTC = fileInfo.CreationTimeUtc;
@@ -166,7 +170,7 @@ namespace CloudFaxToolkit.Setup
                 // if connection string is empty then parse xml for DB info
                 if (string.IsNullOrEmpty(install.ConnectionString))
                 {
-                    FileInfo configPath = fileInfos.FirstOrDefault(i => i.Name.Contains(".config"));
+                    FileInfo configPath = fileInfos.FirstOrDefault(i => i.Name.EndsWith(".exe.config"));
                     if (configPath == null)
                     {
                         return;

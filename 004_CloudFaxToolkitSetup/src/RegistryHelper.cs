@@ -229,8 +229,8 @@ namespace CloudFaxToolkit.Setup
 			return ret;
 		}
 		/// <summary>
-		/// Walks down from HKLM one segment at a time. Segment names are matched case-sensitively
-		/// against GetSubKeyNames, even though the registry itself ignores case.
+		/// Walks down from HKLM one segment at a time. Segment names are matched against
+		/// GetSubKeyNames without regard to case, as the registry itself does.
 		/// </summary>
 		private static bool RegPathExists(string[] keyPath) {
 
@@ -239,7 +239,7 @@ namespace CloudFaxToolkit.Setup
 			{
 				var subKeyName = keyPath[i];
 				var subKeys = key.GetSubKeyNames();
-				var match = subKeys.Contains(subKeyName);
+				var match = subKeys.Contains(subKeyName, StringComparer.OrdinalIgnoreCase);
 				if (!match) return false;
 
 				RegistryKey subkey = key.OpenSubKey(subKeyName);
@@ -322,11 +322,11 @@ namespace CloudFaxToolkit.Setup
 				}
 			}
 			try {
-				// When InstallUtc is absent, the current UTC time is used as a fallback, so that
+				// When InstallUTC is absent, the current UTC time is used as a fallback, so that
 				// entry sorts as the newest.
 				string installUtcString = DateTime.UtcNow.ToShortDateString() + " " + DateTime.UtcNow.ToShortTimeString();
 				try {
-					installUtcString = dict["InstallUtc"];
+					installUtcString = dict["InstallUTC"];
 				} catch {
 
 				}

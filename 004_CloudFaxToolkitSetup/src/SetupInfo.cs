@@ -92,8 +92,8 @@ namespace CloudFaxToolkit.Setup
         }
 
         /// <summary>
-        /// Loads the settings of an existing install. Both connection strings receive the same
-        /// stored value.
+        /// Loads the settings of an existing install. CryptConnStr keeps the stored value; ConnStr
+        /// gets it with its SQL password un-jumbled, as the connection needs it.
         /// </summary>
         public static void SetSetupInfo(CftInstall install)
         {
@@ -115,6 +115,12 @@ namespace CloudFaxToolkit.Setup
             else
             {
                 SetupInfo.DbInstallType = DbInstallType.Sql_Existing;
+                var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(install.ConnectionString);
+                if (!string.IsNullOrEmpty(builder.Password))
+                {
+                    builder.Password = builder.Password.Jumble();
+                    SetupInfo.ConnStr = builder.ConnectionString;
+                }
             }
 
             SetupInfo.WindowsServiceName = install.ServiceName;
