@@ -48,7 +48,7 @@ namespace CloudFaxToolkit.Setup
             // 
             this.label2.Location = new System.Drawing.Point(45, 58);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(503, 23);
+            this.label2.Size = new System.Drawing.Size(503, 30);
             this.label2.TabIndex = 38;
             this.label2.Text = "Click Start to remove the installed program files.  The database and the logs are" +
     " kept.  Hit Next when the process completes.";
