@@ -18,6 +18,17 @@ namespace CloudFaxToolkit.Tests
     /// </summary>
     public static class TestStore
     {
+        /// <summary>
+        /// Runs when the test assembly loads: AppConfig reads its settings once and keeps them, and it
+        /// must read them before a Web API test starts System.Web, after which Mono answers
+        /// ConfigurationManager.AppSettings from the web configuration instead of App.config.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void ReadSettings()
+        {
+            var settings = AppConfig.DalType + AppConfig.ConnString + AppConfig.NodeName + AppConfig.AppMode;
+        }
+
         public const string ApiUser = "cftadmin";
         public const string ApiPassword = "cftadmin-secret";
         public static readonly Guid MainFaxLine = new Guid("5f1c2d3e-0000-4000-8000-000000000201");
@@ -65,5 +76,16 @@ namespace CloudFaxToolkit.Tests
             AppConfig.DalConfig = null;
             return cloud;
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// net48 lacks the attribute; the compiler only needs its name.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
