@@ -87,12 +87,13 @@ namespace CloudFaxToolkit.Setup
             dt = dt.Date;
             string dateStr = dt.ToShortDateString();
             RegistryInstall install = new RegistryInstall();
+            install.BasePath = SetupInfo.BaseFolder;
             return install;
         }
 
         /// <summary>
-        /// Loads the settings of an existing install. Both connection strings receive the same
-        /// stored value.
+        /// Loads the settings of an existing install. CryptConnStr keeps the stored value; ConnStr
+        /// gets it with its SQL password un-jumbled, as the connection needs it.
         /// </summary>
         public static void SetSetupInfo(CftInstall install)
         {
@@ -114,6 +115,12 @@ namespace CloudFaxToolkit.Setup
             else
             {
                 SetupInfo.DbInstallType = DbInstallType.Sql_Existing;
+                var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(install.ConnectionString);
+                if (!string.IsNullOrEmpty(builder.Password))
+                {
+                    builder.Password = builder.Password.Jumble();
+                    SetupInfo.ConnStr = builder.ConnectionString;
+                }
             }
 
             SetupInfo.WindowsServiceName = install.ServiceName;
