@@ -225,7 +225,7 @@ namespace CloudFaxToolkit.Common.Controllers
                 Sync(loginsToCreate, loginsToUpdate, loginsToDelete, userSyncModuleConfig);
 
                 //Update the cache
-                DateTime start = DateTime.Now;
+                DateTime start = DateTime.UtcNow;
                 LogController.LogInfo(controllerName, "Updating local cache for AD Sync ...", SELVILOR.SDK.Common.LogSeverity.Info, SELVILOR.SDK.Common.LogVerbocity.Everything, LoggerType.AdSync);
                 CacheProcessController.SetAppConfigCacheToRunNow();
                 CacheProcessController.WaitUntilAllCacheIsUpdated(start);

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CloudFaxToolkit.Common;
+using CloudFaxToolkit.Common.Controllers;
+using CloudFaxToolkit.Common.DAL;
+using SELVILOR.SDK.Mgt;
+using Xunit;
+
+namespace CloudFaxToolkit.Tests.ActiveDirectory
+{
+    /// <summary>
+    /// AD allowed-sender sync (AllowedSenderProcessController) on the stand-in domain and cloud.
+    /// </summary>
+    public class AllowedSenderSyncTests
+    {
+        /// <summary>
+        /// A new store and cloud whose account holds these allowed senders too, the sync module on
+        /// with the given configuration.
+        /// </summary>
+        private static void NewApp(AllowedSenderSyncModuleConfig syncConfig, params string[] allowedSenders)
+        {
+            var cloud = TestStore.NewApp();
+            var account = Path.Combine(cloud, "account.xml");
+            File.WriteAllText(account, File.ReadAllText(account).Replace("<BrandedApp ", string.Concat(allowedSenders) + "<BrandedApp "));
+            Assert.True(AppConfig.Step3_InitApi());
+            var config = DalController.ConfigGet();
+            config.AllowedSenderSyncModuleEnabled = true;
+            DalController.ConfigUpdate(config);
+            AppConfig.DalConfig = null;
+            DalController.AllowedSenderSyncModuleConfigInsert(syncConfig);
+        }
+
+        private static string Sender(Guid faxLine, string email) => "<AllowedSender ProductId='" + faxLine + "' EmailAddress='" + email + "' />";
+
+        private static Process RunSync() => AdTestDomain.RunOnce(ProcessType.AllowedSenderSync, AllowedSenderProcessController.Init, AllowedSenderProcessController.Stop);
+
+        private static string[] CloudSenders(Guid faxLine)
+        {
+            var result = ProfileInterface.GetAllowedSenderList(TestStore.ApiUser, TestStore.ApiPassword, faxLine);
+            Assert.True(result.Success, result.ErrorString);
+            return result.Result.Select(i => i.EmailAddress).OrderBy(i => i).ToArray();
+        }
+
+        [Fact]
+        public void Sync_AddsTheGroupMembersToTheirGroupsFaxLine_AndRemovesSendersWhoLeft()
+        {
+            AdTestDomain.Write();
+            NewApp(new AllowedSenderSyncModuleConfig
+            {
+                Groups = new List<GroupConfig>
+                {
+                    new GroupConfig("Fax Senders", TestStore.MainFaxLine, true, null),
+                    new GroupConfig("Billing Team", AdTestDomain.BillingFaxLine, false, null)
+                }
+            }, Sender(TestStore.MainFaxLine, "old.hand@example.test"));
+
+            var process = RunSync();
+
+            Assert.Equal(ProcessStatus.Complete, process.Status);
+            Assert.Equal(new[] { "ann.lee@example.test" }, CloudSenders(TestStore.MainFaxLine));
+            Assert.Equal(new[] { "bob.ray@example.test", "cy.diaz@example.test" }, CloudSenders(AdTestDomain.BillingFaxLine));
+        }
+    }
+}
