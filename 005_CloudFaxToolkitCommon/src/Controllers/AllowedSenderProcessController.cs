@@ -458,9 +458,8 @@ namespace CloudFaxToolkit.Common.Controllers
 			try
 			{
 				var allowedSenders = WfApiFunctions.GetAllowedSenders(emailSender.OldProductId);
-				// The cloud entry is matched by exact, case-sensitive address; a miss passes null
-				// to the delete call.
-				var currentSender = allowedSenders.SingleOrDefault(i => i.EmailAddress == emailSender.EmailAddress);
+				// A miss passes null to the delete call.
+				var currentSender = allowedSenders.SingleOrDefault(i => i.EmailAddress.ToLower() == emailSender.EmailAddress.ToLower());
 				// A false reply from the delete is logged but still counts as success, so the sync
 				// goes on.
 				if (!WfApiFunctions.DeleteAllowedSender(currentSender))

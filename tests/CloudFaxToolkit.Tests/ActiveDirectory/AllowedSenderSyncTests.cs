@@ -62,5 +62,36 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
             Assert.Equal(new[] { "ann.lee@example.test" }, CloudSenders(TestStore.MainFaxLine));
             Assert.Equal(new[] { "bob.ray@example.test", "cy.diaz@example.test" }, CloudSenders(AdTestDomain.BillingFaxLine));
         }
+        [Fact]
+        public void Sync_KeepsExemptAndOtherLinesSenders_AndMovesAMemberFromAnotherLine()
+        {
+            AdTestDomain.Write();
+            var syncConfig = new AllowedSenderSyncModuleConfig { Groups = new List<GroupConfig> { new GroupConfig("Fax Senders", TestStore.MainFaxLine, true, null) } };
+            syncConfig.ExemptAllowedSenders.Add(new EmailAddr("Scanner@example.test"));
+            NewApp(syncConfig,
+                Sender(TestStore.MainFaxLine, "scanner@example.test"), Sender(TestStore.MainFaxLine, "fax-gateway"), Sender(TestStore.MainFaxLine, "old.hand@example.test"),
+                Sender(AdTestDomain.BillingFaxLine, "Bob.Ray@Example.test"), Sender(AdTestDomain.BillingFaxLine, "cy.diaz@example.test"));
+
+            var process = RunSync();
+
+            Assert.Equal(ProcessStatus.Complete, process.Status);
+            Assert.Equal(new[] { "ann.lee@example.test", "bob.ray@example.test", "fax-gateway", "scanner@example.test" }, CloudSenders(TestStore.MainFaxLine));
+            Assert.Equal(new[] { "cy.diaz@example.test" }, CloudSenders(AdTestDomain.BillingFaxLine));
+            Assert.True(ProfileInterface.GetAllowedSenderList(TestStore.ApiUser, TestStore.ApiPassword, TestStore.MainFaxLine).Result.Single(i => i.EmailAddress == "bob.ray@example.test").UseFeedback);
+        }
+
+        [Fact]
+        public void Sync_WithAMemberWithoutAValidEmail_StopsWithAnError_AndChangesNothing()
+        {
+            AdTestDomain.Write(AdTestDomain.Users + "<user rid='1105' sAMAccountName='eve' userPrincipalName='eve@corp.example.test' />"
+                + "<group rid='2001' name='Fax Senders'><member>ann</member><member>eve</member></group>");
+            NewApp(new AllowedSenderSyncModuleConfig { Groups = new List<GroupConfig> { new GroupConfig("Fax Senders", AdTestDomain.BillingFaxLine, false, null) } });
+
+            var process = RunSync();
+
+            Assert.Equal(ProcessStatus.Error, process.Status);
+            Assert.Equal(new[] { "ann.lee@example.test" }, CloudSenders(TestStore.MainFaxLine));
+            Assert.Empty(CloudSenders(AdTestDomain.BillingFaxLine));
+        }
     }
 }
