@@ -47,12 +47,20 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
         public static string Sid(int rid) => DomainSid + "-" + rid;
 
         /// <summary>
-        /// Starts the job as ServiceController.Start does once the licence check has passed (with
-        /// its process already due, as after a restart), waits for the run to end and stops it.
+        /// The scheduled process of a job, due already, as the service finds it after a restart.
+        /// </summary>
+        public static void Due(ProcessType processType, int intervalSecs)
+        {
+            DalController.ProcessInsert(new Process { Id = Guid.NewGuid(), ProcessType = processType, IntervalSecs = intervalSecs, NextStartUtc = DateTime.UtcNow.AddMinutes(-1), Status = ProcessStatus.Incomplete });
+        }
+
+        /// <summary>
+        /// Starts the job as ServiceController.Start does once the licence check has passed (its
+        /// process due), waits for the run to end and stops it.
         /// </summary>
         public static Process RunOnce(ProcessType processType, Action init, Action stop)
         {
-            DalController.ProcessInsert(new Process { Id = Guid.NewGuid(), ProcessType = processType, IntervalSecs = 14400, NextStartUtc = DateTime.UtcNow.AddMinutes(-1), Status = ProcessStatus.Incomplete });
+            Due(processType, 14400);
             init();
             try
             {

@@ -23,7 +23,7 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
         {
             var cloud = TestStore.NewApp();
             var account = Path.Combine(cloud, "account.xml");
-            File.WriteAllText(account, File.ReadAllText(account).Replace("<BrandedApp ", string.Concat(allowedSenders) + "<BrandedApp "));
+            File.WriteAllText(account, File.ReadAllText(account).Replace("</CloudAccount>", string.Concat(allowedSenders) + "</CloudAccount>"));
             Assert.True(AppConfig.Step3_InitApi());
             var config = DalController.ConfigGet();
             config.AllowedSenderSyncModuleEnabled = true;
