@@ -91,6 +91,7 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
             var logins = CloudLogins();
             Assert.Equal(new[] { "ann.lee@example.test", "bob.ray@example.test", "cftadmin", "cy.diaz@example.test" }, logins.Select(i => i.UserName.ToLower()).OrderBy(i => i));
             var ann = logins.Single(i => i.UserName == "ann.lee@example.test");
+            // Ann's login from before the sync took her key (the cloud users' upgrade), not a new login.
             Assert.Equal(new Guid("5f1c2d3e-0000-4000-8000-000000000102"), ann.Id);
             Assert.Equal("ann@corp.example.test", ann.ADSyncKey);
             Assert.Equal("Product:Main:SendOnly", Acls(ann));
