@@ -748,9 +748,7 @@ namespace CloudFaxToolkit.Common.Controllers
         {
             string currentFilePath = sourceFileInfo.FullName;
             string originalFolderPath = new FileInfo(destinationFilePath).Directory.FullName;
-            // The comparison is an ordinal string compare, so the same path written with different
-            // case or separators is not treated as equal.
-            if (currentFilePath == destinationFilePath)
+            if (currentFilePath == new FileInfo(destinationFilePath).FullName)
                 return currentFilePath;
 
             if (!File.Exists(currentFilePath) && !File.Exists(destinationFilePath))

@@ -408,13 +408,13 @@ namespace CloudFaxToolkit.Common.DAL
                 // already exists, so at most one node holds a given piece of work at a time. The
                 // NOT EXISTS check and the INSERT run as one statement, so the check and the write
                 // see the same table state.
-                SQLiteCommand cmd = new SQLiteCommand("DELETE FROM Lease WHERE @ExpireUtc < @NowUtc; "
+                SQLiteCommand cmd = new SQLiteCommand("DELETE FROM Lease WHERE ExpireUtc < @NowUtc; "
                                                         + "INSERT INTO [Lease] ([Id] ,[Type] ,[NodeClaim] ,[LeaseInfo] ,[StartUtc] ,[ExpireUtc]) "
                                                         + "SELECT @Id ,@Type ,@NodeClaim ,@LeaseInfo ,@StartUtc ,@ExpireUtc "
                                                         + "WHERE NOT EXISTS ("
                                                         + "SELECT * FROM Lease WHERE LeaseInfo = @LeaseInfo AND [Type] = @Type); ", conn);
                 getLeaseAllSqlParameters(lease, cmd);
-                cmd.Parameters.AddWithValue("@NowUtc", DateTime.UtcNow.ToString("yyy/MM/dd HH:mm:ss"));
+                cmd.Parameters.AddWithValue("@NowUtc", DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"));
                 // The result is the number of rows the batch changed. Callers that get 0 should
                 // treat the claim as lost to another node.
                 updateCount = cmd.ExecuteNonQuery();
