@@ -109,6 +109,11 @@ namespace CloudFaxToolkit.Tests.DropFolders
             File.WriteAllText(Path.Combine(job, "00000001.tif"), "II*\0");
             File.WriteAllText(Path.Combine(job, "00000002.tif"), "II*\0");
             File.WriteAllText(Path.Combine(job, "job1.XST"), "[service xrx_svc_general]\nxrx_svc_general {\n    string OutputURL = lpr://10.0.0.5/;\n}\nend\n[service xrx_svc_fax]\nxrx_svc_fax {\n    string PhoneNumber = 13125550199,3125550111;\n}\nend\n");
+            // A job the device is still writing (its .LCK folder is there) is left for a later pass.
+            var locked = Path.Combine(dfc.DropPath.FullPath, "mfp3", "job2.XSM");
+            Directory.CreateDirectory(locked);
+            Directory.CreateDirectory(Path.Combine(dfc.DropPath.FullPath, "mfp3", "job2.LCK"));
+            File.Copy(Path.Combine(job, "job1.XST"), Path.Combine(locked, "job2.XST"));
 
             var faxes = DropFolderRig.ParsedFaxes(dfc, "job1.XST");
 
@@ -117,7 +122,8 @@ namespace CloudFaxToolkit.Tests.DropFolders
             // The sending device, found by the IP of the job's output URL.
             Assert.All(faxes, f => Assert.Equal("MFP-3", f.MfpName));
             Assert.All(faxes, f => Assert.Equal("10.0.0.5", f.MfpIp));
-            Assert.Empty(Directory.GetDirectories(Path.Combine(dfc.DropPath.FullPath, "mfp3")));
+            Assert.False(Directory.Exists(job));
+            Assert.True(File.Exists(Path.Combine(locked, "job2.XST")));
             Assert.Equal(Path.Combine(dfc.DropPath.FullPath, "mfp3"), Assert.Single(DalController.LeaseGetByNode(AppConfig.NodeName)).LeaseInfo);
         }
 

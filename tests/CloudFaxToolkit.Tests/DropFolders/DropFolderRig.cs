@@ -95,16 +95,13 @@ namespace CloudFaxToolkit.Tests.DropFolders
         /// an abort that lands in a loop's try is caught there, and the thread then sleeps out the
         /// catch's pause (10 s, 60 s) before it ends; it must not go on into the next test's store.
         /// </summary>
-        public static void Stop()
+        private static void Stop()
         {
             DropFolderController.Stop();
             foreach (var list in new[] { "dropFolderThreads", "leaseClaimThreads", "smbClaimThreads", "parseThreads" })
                 foreach (var thread in (List<Thread>)typeof(DropFolderController).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))
-                    if (!thread.Join(200))
-                    {
+                    for (int i = 0; !thread.Join(200) && i < 50; i++)
                         thread.Interrupt();
-                        thread.Join(5000);
-                    }
         }
 
         /// <summary>
@@ -117,7 +114,7 @@ namespace CloudFaxToolkit.Tests.DropFolders
 
         /// <summary>
         /// Checks that the one file the folder claimed was parsed and moved with its attachments
-        /// into the success folder, leaving the drop folder empty, and returns the faxes it made.
+        /// out of the drop folder into the success folder, and returns the faxes it made.
         /// </summary>
         public static List<FaxInfoOutbound> ParsedFaxes(DropFolderConfig dfc, string fileName)
         {
@@ -126,7 +123,7 @@ namespace CloudFaxToolkit.Tests.DropFolders
             Assert.Equal(fileName, Name(claim.CurrentFullPath));
             Assert.StartsWith(dfc.SuccessPath.FullPath, claim.CurrentFullPath);
             Assert.True(File.Exists(claim.CurrentFullPath));
-            Assert.Empty(FilesUnder(dfc.DropPath.FullPath));
+            Assert.DoesNotContain(fileName, FilesUnder(dfc.DropPath.FullPath));
             Assert.Empty(FilesUnder(dfc.FailedPath.FullPath));
             var faxes = Faxes();
             Assert.NotEmpty(faxes);
