@@ -171,6 +171,11 @@ namespace CloudFaxToolkit.Common.Controllers
                 syncOutboundFaxesThread.Abort();
             }
             catch { }
+            try
+            {
+                faxInfoOutboundDownloadFilesThread.Abort();
+            }
+            catch { }
         }
         #endregion
 
