@@ -708,7 +708,7 @@ namespace CloudFaxToolkit.Common.DAL
 
         /// <summary>
         /// Inserting the record is the claim. The returned count comes straight from
-        /// ExecuteNonQuery, and a rejected insert surfaces as an exception rather than as 0.
+        /// ExecuteNonQuery: 0 when the fax is already held.
         /// </summary>
         public int FaxInfoInboundClaim(FaxInfoInbound faxInfoInbound)
         {
@@ -750,7 +750,7 @@ namespace CloudFaxToolkit.Common.DAL
                         ,Custom10
                         ,TermNumberReversed
                     ) 
-                    VALUES (@WfApiId
+                    SELECT @WfApiId
                         ,@TermNumber
                         ,@WfProductId
                         ,@OrigNumber
@@ -777,7 +777,7 @@ namespace CloudFaxToolkit.Common.DAL
                         ,@Custom9
                         ,@Custom10
                         ,@TermNumberReversed
-                ) ";
+                    WHERE NOT EXISTS (SELECT * FROM FaxInfoInbound WHERE WfApiId = @WfApiId) ";
 
                 // Execute the command
                 SQLiteCommand sqlCmd = new SQLiteCommand(sqlStmt, conn);

@@ -84,13 +84,14 @@ namespace CloudFaxToolkit.Tests.Service
         public static Guid PlaceFax(string cloud, SELVILOR.SDK.Models.Direction direction, Guid faxLine, string origNumber, string termNumber, string documentText = "II*\0fax image")
         {
             var id = Guid.NewGuid();
+            var ended = DateTime.UtcNow.AddMinutes(-1);
             Directory.CreateDirectory(Path.Combine(cloud, "placed"));
             File.WriteAllText(Path.Combine(cloud, "placed", id + ".tif"), documentText);
             var account = XDocument.Load(Path.Combine(cloud, "account.xml"));
             account.Root.Add(new XElement("Fax",
                 new XAttribute("Id", id), new XAttribute("ProductId", faxLine), new XAttribute("Direction", direction == SELVILOR.SDK.Models.Direction.Inbound ? "Inbound" : "Outbound"),
-                new XAttribute("FaxStatus", "Completed"), new XAttribute("PageCount", 1),
-                new XElement("Call", new XAttribute("CallResult", "Success"), new XAttribute("OrigNumber", origNumber), new XAttribute("TermNumber", termNumber)),
+                new XAttribute("FaxStatus", "Completed"), new XAttribute("PageCount", 1), new XAttribute("CreatedUtc", ended.AddMinutes(-1)),
+                new XElement("Call", new XAttribute("CallResult", "Success"), new XAttribute("OrigNumber", origNumber), new XAttribute("TermNumber", termNumber), new XAttribute("CompletedUTC", ended)),
                 new XElement("Document", new XAttribute("File", "placed/" + id + ".tif"))));
             account.Save(Path.Combine(cloud, "account.xml"));
             return id;
