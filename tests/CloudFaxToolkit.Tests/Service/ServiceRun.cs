@@ -28,7 +28,7 @@ namespace CloudFaxToolkit.Tests.Service
             var alive = new List<string>();
             foreach (var type in typeof(ServiceController).Assembly.GetTypes().Where(i => i.Namespace == typeof(ServiceController).Namespace))
             {
-                foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Where(i => i.FieldType == typeof(Thread) || i.FieldType == typeof(List<Thread>)))
                 {
                     var threads = field.GetValue(null) is Thread one ? new[] { one } : (field.GetValue(null) as IEnumerable<Thread>)?.ToArray() ?? new Thread[0];
                     foreach (var thread in threads.Where(i => i != null))
