@@ -27,7 +27,7 @@ namespace CloudFaxToolkit.Gui
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            AppConfig.ApplicationType = Common.ApplicationType.Gui;
+            AppConfig.ApplicationType = Common.ApplicationType.ConfigGui;
 
             AppConfig.Logger.WriteLine("CloudFaxToolkit GUI started");
 
@@ -181,7 +181,7 @@ namespace CloudFaxToolkit.Gui
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Error: " + SuperCommon.FCException.GetExceptionString(ex));
+                    MessageBox.Show("Error: " + CloudFaxToolkit.WebApi.Common.FCException.GetExceptionString(ex));
                     return;
                 }
                 finally

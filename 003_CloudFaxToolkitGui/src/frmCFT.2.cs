@@ -1,8 +1,8 @@
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.Helpers;
 using System;
 using System.Data;
 using System.Linq;
@@ -632,7 +632,7 @@ namespace CloudFaxToolkit.Gui
 
                 // Custom user and password authentication requires both values. Other auth types
                 // may leave them empty.
-                if (config.AuthType == SmtpClientConfig.SMTPAuthType.CUSTOM_USER_PASSWORD)
+                if (config.AuthType == SmtpClientConfig.SMTPAuthType.ConfiguredCredentials)
                 {
                     if (String.IsNullOrEmpty(config.UserName))
                     {

@@ -1,11 +1,13 @@
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.Helpers;
 using CloudFaxToolkit.Gui.SyncAllowedSender;
 using CloudFaxToolkit.Gui.SyncUser;
 using SuperCommon;
+using CloudFaxToolkit.WebApi.Common;
+using CloudFaxToolkit.Setup;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -238,7 +240,7 @@ namespace CloudFaxToolkit.Gui
         {
             // The RfConnect tab only exists in Console mode. In other modes it is removed from the
             // tab control and its fields are never filled.
-            if (AppConfig.AppMode != ApplicationMode.Console)
+            if (AppConfig.AppMode != ApplicationMode.RfConnect)
             {
                 tabConfigs.TabPages.Remove(tabRfConnect);
             }
@@ -518,7 +520,7 @@ namespace CloudFaxToolkit.Gui
 
                 var service = SvcHelper.CftServiceHost;
                 service.Refresh();
-                if (service.Status == ServiceStatusExtended.Running)
+                if (service.Status == CftServiceStatus.Running)
                 {
                     service.Stop();
                 }
@@ -526,13 +528,13 @@ namespace CloudFaxToolkit.Gui
                 // Waits until the service reports Stopped before starting it again, refreshing the
                 // status on each spin. The wait has no timeout, so a service stuck in StopPending
                 // blocks the UI thread.
-                if (service.Status == ServiceStatusExtended.StopPending)
+                if (service.Status == CftServiceStatus.StopPending)
                 {
                     System.Threading.SpinWait.SpinUntil(
                         delegate
                         {
                             service.Refresh();
-                            return service.Status == ServiceStatusExtended.Stopped;
+                            return service.Status == CftServiceStatus.Stopped;
                         });
                 }
 
@@ -605,9 +607,9 @@ namespace CloudFaxToolkit.Gui
             lbl_WorkerStatus.Text = string.Empty;
             // All three buttons are enabled only when the service is in no pending state, so no
             // command is sent while a transition is under way.
-            cmdServiceStop.Enabled = SvcHelper.CftServiceHost.Status.NotIn(ServiceStatusExtended.ContinuePending, ServiceStatusExtended.PausePending, ServiceStatusExtended.StartPending, ServiceStatusExtended.StopPending);
-            cmdServiceStart.Enabled = SvcHelper.CftServiceHost.Status.NotIn(ServiceStatusExtended.ContinuePending, ServiceStatusExtended.PausePending, ServiceStatusExtended.StartPending, ServiceStatusExtended.StopPending);
-            cmdServiceRestart.Enabled = SvcHelper.CftServiceHost.Status.NotIn(ServiceStatusExtended.ContinuePending, ServiceStatusExtended.PausePending, ServiceStatusExtended.StartPending, ServiceStatusExtended.StopPending);
+            cmdServiceStop.Enabled = SvcHelper.CftServiceHost.Status.NotIn(CftServiceStatus.ContinuePending, CftServiceStatus.PausePending, CftServiceStatus.StartPending, CftServiceStatus.StopPending);
+            cmdServiceStart.Enabled = SvcHelper.CftServiceHost.Status.NotIn(CftServiceStatus.ContinuePending, CftServiceStatus.PausePending, CftServiceStatus.StartPending, CftServiceStatus.StopPending);
+            cmdServiceRestart.Enabled = SvcHelper.CftServiceHost.Status.NotIn(CftServiceStatus.ContinuePending, CftServiceStatus.PausePending, CftServiceStatus.StartPending, CftServiceStatus.StopPending);
         }
 
         private void timer_bkWorkerCheck_Tick(object sender, EventArgs e)
@@ -626,7 +628,7 @@ namespace CloudFaxToolkit.Gui
 
         private void btnVersionUpgrade_Click(object sender, EventArgs e)
         {
-            Process.Start(CloudFaxToolkit.Common.Controllers.BrandingController.UpdateUrl);
+            System.Diagnostics.Process.Start(CloudFaxToolkit.Common.Controllers.BrandingController.UpdateUrl);
         }
 
         private void loadVersion()

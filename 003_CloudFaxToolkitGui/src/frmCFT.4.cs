@@ -11,8 +11,8 @@ namespace CloudFaxToolkit.Gui
     using CloudFaxToolkit.Common;
     using CloudFaxToolkit.Common.Controllers;
     using CloudFaxToolkit.Common.DAL;
-    using CloudFaxToolkit.Common.DAL.Report;
-    using CloudFaxToolkit.Common.Helpers;
+    using static CloudFaxToolkit.Common.DAL.Report;
+    using static CloudFaxToolkit.Common.Helpers;
     using CloudFaxToolkit.Gui.Properties;
 
     using SELVILOR.SDK.Common;
@@ -276,7 +276,7 @@ namespace CloudFaxToolkit.Gui
 
         private void btnArchiveConnectionStringBuild_Click(object sender, EventArgs e)
         {
-            if (AppConfig.DalType == DalType.Sql)
+            if (AppConfig.DalType == DalType.SQL)
             {
                 frmArchiveConnectionBuilder frm = new frmArchiveConnectionBuilder();
                 if (frm.ShowDialog() == DialogResult.OK)
@@ -321,13 +321,13 @@ namespace CloudFaxToolkit.Gui
 
         private bool testArchiveConnection(string connectionString)
         {
-            if (AppConfig.DalType == DalType.Sql)
+            if (AppConfig.DalType == DalType.SQL)
             {
                 try
                 {
                     DalSql dalSql = new DalSql(connectionString, false);
-                    DataTable dataTable = dalSql.TestConnection(connectionString);
-                    if (dataTable != null)
+                    Exception exception = dalSql.TestConnection(connectionString);
+                    if (exception != null)
                         return false;
                 }
                 catch
@@ -340,8 +340,8 @@ namespace CloudFaxToolkit.Gui
                 try
                 {
                     DalFileNew dalFile = new DalFileNew(connectionString, false);
-                    DataTable dataTable = dalFile.TestConnection(connectionString);
-                    if (dataTable != null)
+                    Exception exception = dalFile.TestConnection(connectionString);
+                    if (exception != null)
                         return false;
                 }
                 catch
@@ -389,7 +389,7 @@ namespace CloudFaxToolkit.Gui
         {
             // The mailto scheme hands the address to the default mail program registered with the
             // shell.
-            Process.Start("mailto:" + lnkSupportEmail.Text);
+            System.Diagnostics.Process.Start("mailto:" + lnkSupportEmail.Text);
         }
 
         private void btnPrintDriverConfigSave_Click(object sender, EventArgs e)
@@ -421,7 +421,7 @@ namespace CloudFaxToolkit.Gui
                                        "Error writing Print Driver Client Config. " + ex.Message,
                                        LogSeverity.Error,
                                        LogVerbocity.Verbose,
-                                       LoggerType.Diagnostics);
+                                       LoggerType.Default);
             }
 
             MessageBox.Show("Successfully saved Print Driver Client settings.");

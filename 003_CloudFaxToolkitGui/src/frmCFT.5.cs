@@ -17,22 +17,8 @@ namespace CloudFaxToolkit.Gui
     {
         #region General Methods and Form Functions
 
-        public frmCFT()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// The tabs stay hidden until the background worker finishes setup, so no setting can be
-        /// edited before it has loaded.
-        /// </summary>
-        private void frmCFT_Load(object sender, EventArgs e)
-        {
-            // Hide controls until we've setup the service properly
-            tabConfigs.Visible = false;
-            //  Initialize the configuration process in an async process
-            backgroundWorkerMaintins.RunWorkerAsync();
-        }
+        private delegate void SetControlPropertyValue_Delegate(Control oControl, string propName, object propValue);
+        private delegate void SetControlProperty_Delegate(Control cControl, string propName, Boolean propValue);
 
         /// <summary>
         /// Thread-safe reflective property setter. Off the UI thread it re-invokes itself through
@@ -85,18 +71,6 @@ namespace CloudFaxToolkit.Gui
                         p.SetValue(cControl, propValue, null);
                     }
                 }
-            }
-        }
-
-        /// <summary>
-        /// The General tab is the only one that shows Save.
-        /// </summary>
-        private void tabConfigs_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            btnConfigSave.Visible = false;
-            if (this.tabConfigs.SelectedTab == tabConfigApplication)
-            {
-                btnConfigSave.Visible = true;
             }
         }
 

@@ -5,18 +5,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CloudFaxToolkit.Common;
-using CloudFaxToolkit.Common.Models;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.SystemConfig;
-using CloudFaxToolkit.Common.Logging;
-using SuperUtil;
-using CloudFaxToolkit.Gui.Classes;
-using CloudFaxToolkit.Common.WindowsActivationCode;
 using System.Security.Cryptography;
 using SELVILOR.SDK.Common;
+using Config = CloudFaxToolkit.Common.DAL.Config;
 using System.Threading;
-using SELVILOR.SDK.Mgt.Common.Models;
 using System.DirectoryServices.AccountManagement;
 using static CloudFaxToolkit.Common.Controllers.LicenseChecker;
 using SELVILOR.SDK.Models;
@@ -404,7 +398,7 @@ namespace CloudFaxToolkit.Gui
         {
             // AppConfig must be initialised before any DalController call, or the data access
             // layer has no configuration.
-            AppConfig.Init(ApplicationType.NET48);
+            AppConfig.Init(ApplicationType.ConfigGui);
 
             var dalConfig = DalController.ConfigGet();
             // Configuration is loaded before the timer starts, so the background service check
@@ -655,21 +649,21 @@ namespace CloudFaxToolkit.Gui
         {
             switch (module)
             {
-                case Module.AD_EMAIL_SENDER_SYNC:
+                case Module.AdAllowedSenderSync:
                     return chkConfigAdEmailSenderSyncEnable;
-                case Module.USER_SYNC:
+                case Module.AdUserSync:
                     return chkConfigAdUserSyncEnable;
-                case Module.ALERT:
+                case Module.Alert:
                     return chkConfigAlertEnable;
-                case Module.DROP_FOLDER:
+                case Module.DropFolder:
                     return chkConfigDropFolderEnable;
-                case Module.HA_MODE:
+                case Module.HighAvailability:
                     return chkConfigHaEnable;
-                case Module.INBOUND:
+                case Module.Inbound:
                     return chkConfigInboundEnable;
-                case Module.OUTBOUND_RESULTS:
+                case Module.OutboundResult:
                     return chkConfigOutboundResultsEnable;
-                case Module.OUTBOUND_SYNC:
+                case Module.OutboundResultSync:
                     return chkConfigOutboundSync;
                 default:
                     return null;

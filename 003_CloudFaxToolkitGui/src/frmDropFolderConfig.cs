@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.Helpers;
 using DropFolderConfig = CloudFaxToolkit.Common.DropFolderConfig;
 
 namespace CloudFaxToolkit.Gui
@@ -20,7 +20,7 @@ namespace CloudFaxToolkit.Gui
 
         public static List<ParseParameterMappings> RequiredParseParameterMappings = new List<ParseParameterMappings>
         {
-            ParseParameterMappings.FaxNumber
+            ParseParameterMappings.TermNumber
         };
 
         /// <summary>
@@ -29,57 +29,57 @@ namespace CloudFaxToolkit.Gui
         /// </summary>
         public static Dictionary<ParseParameterMappings, string> DefaultFclParseParameterMappings = new Dictionary<ParseParameterMappings, string>
         {
-            {ParseParameterMappings.Sender, "owner"},
-            {ParseParameterMappings.Recipient, "contact" },
-            {ParseParameterMappings.RecipientFax, "fax" },
-            {ParseParameterMappings.CoverPageText, "covertext" },
-            {ParseParameterMappings.Username, "owner" },
-            {ParseParameterMappings.ContactField, "contact" },
-            {ParseParameterMappings.FaxNumber, "fax" },
-            {ParseParameterMappings.UserID, "winsecid" },
-            {ParseParameterMappings.Attachment, "attach" },
-            {ParseParameterMappings.CustomerField0, "winsecid" },
-            {ParseParameterMappings.CustomerField1, "user1" },
-            {ParseParameterMappings.CustomerField2, "user2" },
-            {ParseParameterMappings.CustomerField3, "user3" }
+            {ParseParameterMappings.FromName, "owner"},
+            {ParseParameterMappings.ToName, "contact" },
+            {ParseParameterMappings.CoversheetToFax, "fax" },
+            {ParseParameterMappings.CoversheetMessage, "covertext" },
+            {ParseParameterMappings.ApiLoginField, "owner" },
+            {ParseParameterMappings.CoversheetTo, "contact" },
+            {ParseParameterMappings.TermNumber, "fax" },
+            {ParseParameterMappings.TableMapField, "winsecid" },
+            {ParseParameterMappings.AttachmentPath, "attach" },
+            {ParseParameterMappings.Custom1, "winsecid" },
+            {ParseParameterMappings.Custom2, "user1" },
+            {ParseParameterMappings.Custom3, "user2" },
+            {ParseParameterMappings.Custom4, "user3" }
         };
         public static Dictionary<ParseParameterMappings, string> DefaultFmiParseParameterMappings = new Dictionary<ParseParameterMappings, string>
         {
-            {ParseParameterMappings.FileName, "UniqueId"},
-            {ParseParameterMappings.FileType, "FileType" },
-            {ParseParameterMappings.Sender, "UserName" },
-            {ParseParameterMappings.CompanyField, "UserCompany" },
-            {ParseParameterMappings.Recipient, "FaxName" },
-            {ParseParameterMappings.RecipientCompany, "FaxCompany" },
-            {ParseParameterMappings.RecipientFax, "FaxNumber" },
-            {ParseParameterMappings.CoverPageText, "FaxComments" },
-            {ParseParameterMappings.Username, "UserName" },
-            {ParseParameterMappings.ContactField, "FaxName" },
+            {ParseParameterMappings.AttachmentFileName, "UniqueId"},
+            {ParseParameterMappings.AttachmentFileExtension, "FileType" },
+            {ParseParameterMappings.FromName, "UserName" },
+            {ParseParameterMappings.CoversheetFromCompany, "UserCompany" },
+            {ParseParameterMappings.ToName, "FaxName" },
+            {ParseParameterMappings.CoversheetToCompany, "FaxCompany" },
+            {ParseParameterMappings.CoversheetToFax, "FaxNumber" },
+            {ParseParameterMappings.CoversheetMessage, "FaxComments" },
+            {ParseParameterMappings.ApiLoginField, "UserName" },
+            {ParseParameterMappings.CoversheetTo, "FaxName" },
             {ParseParameterMappings.BillingCode, "RecordID" },
-            {ParseParameterMappings.Reference, "UniqueID" },
-            {ParseParameterMappings.FaxNumber, "FaxNumber" },
-            {ParseParameterMappings.UserID, "UserID" },
-            {ParseParameterMappings.Email, "UserID" },
-            {ParseParameterMappings.CustomerField0, "UniqueId" },
-            {ParseParameterMappings.CustomerField1, "UserID" },
-            {ParseParameterMappings.CustomerField2, "RecordID" },
-            {ParseParameterMappings.CustomerField3, "RecordType" }
+            {ParseParameterMappings.JobName, "UniqueID" },
+            {ParseParameterMappings.TermNumber, "FaxNumber" },
+            {ParseParameterMappings.TableMapField, "UserID" },
+            {ParseParameterMappings.FeedbackEmail, "UserID" },
+            {ParseParameterMappings.Custom1, "UniqueId" },
+            {ParseParameterMappings.Custom2, "UserID" },
+            {ParseParameterMappings.Custom3, "RecordID" },
+            {ParseParameterMappings.Custom4, "RecordType" }
         };
         public static Dictionary<ParseParameterMappings, string> DefaultCftPrinterParameterMappings = new Dictionary<ParseParameterMappings, string>
         {
-            {ParseParameterMappings.FaxNumber, "Document.Name" },
-            {ParseParameterMappings.RecipientFax, "Document.Name"},
-            {ParseParameterMappings.UserID, "Document.UserName"},
-            {ParseParameterMappings.Email, "Document.UserName"},
-            {ParseParameterMappings.CustomerField0, "Device.DeviceName"},
-            {ParseParameterMappings.CustomerField1, "Document.MachineName"},
-            {ParseParameterMappings.CustomerField2, "Document.UserName"},
-            {ParseParameterMappings.CustomerField3, "Document.JobID"},
+            {ParseParameterMappings.TermNumber, "Document.Name" },
+            {ParseParameterMappings.CoversheetToFax, "Document.Name"},
+            {ParseParameterMappings.TableMapField, "Document.UserName"},
+            {ParseParameterMappings.FeedbackEmail, "Document.UserName"},
+            {ParseParameterMappings.Custom1, "Device.DeviceName"},
+            {ParseParameterMappings.Custom2, "Document.MachineName"},
+            {ParseParameterMappings.Custom3, "Document.UserName"},
+            {ParseParameterMappings.Custom4, "Document.JobID"},
         };
         public static Dictionary<ParseParameterMappings, string> DefaultCsvParseParameterMappings = new Dictionary<ParseParameterMappings, string>
         {
-            {ParseParameterMappings.FaxNumber, "FaxNumber"},
-            {ParseParameterMappings.Attachment, "FilePath"},
+            {ParseParameterMappings.TermNumber, "FaxNumber"},
+            {ParseParameterMappings.AttachmentPath, "FilePath"},
         };
         private List<ParseParameterMapping> _parseParameters = null;
 
@@ -204,13 +204,13 @@ namespace CloudFaxToolkit.Gui
             if (cmbProcessorType.SelectedItem != null)
             {
                 ProcessorType convertType = (ProcessorType)cmbProcessorType.SelectedItem;
-                execute = ProcessorType.Execute == convertType;
-                bool fclFileIn = convertType == ProcessorType.FclFileIn;
-                bool fmiFileIn = convertType == ProcessorType.FmiFileIn;
-                bool csvFileIn = convertType == ProcessorType.CsvFileIn;
-                isPrintDriverProc = convertType == ProcessorType.CftpCsvPrinterDriver || convertType == ProcessorType.CftpPrinterDriver;
-                convertOnly = convertType == ProcessorType.ConvertOnly;
-                transmitOnly = convertType == ProcessorType.TransmitOnly;
+                execute = ProcessorType.ExecuteFileProcessor == convertType;
+                bool fclFileIn = convertType == ProcessorType.FclFileProcessor;
+                bool fmiFileIn = convertType == ProcessorType.FmiFileProcessor;
+                bool csvFileIn = convertType == ProcessorType.CsvFileProcessor;
+                isPrintDriverProc = convertType == ProcessorType.CftIppPrinterProcessor || convertType == ProcessorType.CftPrinterProcessor;
+                convertOnly = convertType == ProcessorType.EmailFileProcessor;
+                transmitOnly = convertType == ProcessorType.XeroxSmbProcessor;
                 
 
                 bool showParams = fclFileIn ||
@@ -232,12 +232,12 @@ namespace CloudFaxToolkit.Gui
             if (cmbPrireniaUserSource.SelectedItem != null)
             {
                 LoginConfigSource userSource = (LoginConfigSource)cmbPrireniaUserSource.SelectedItem;
-                cmbPrireniaUserMapField.Enabled = userSource == LoginConfigSource.MapField;
+                cmbPrireniaUserMapField.Enabled = userSource == LoginConfigSource.MapToLogin;
             }
             if (cmbProductSource.SelectedItem != null)
             {
                 ProductConfigSource productSource = (ProductConfigSource)cmbProductSource.SelectedItem;
-                cmbProductMapField.Enabled = productSource == ProductConfigSource.MapField;
+                cmbProductMapField.Enabled = productSource == ProductConfigSource.MapToFaxLine;
             }
 
 
@@ -567,19 +567,19 @@ namespace CloudFaxToolkit.Gui
             // The list is cleared in place first, so if the processor type has no default set, the
             // grid ends up empty.
             _parseParameters.Clear();
-            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.FclFileIn) 
+            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.FclFileProcessor) 
                 _parseParameters = DefaultFclParseParameterMappings
                     .Select(map => new ParseParameterMapping(map.Key.ToString(), map.Value))
                     .ToList();
-            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.FmiFileIn)
+            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.FmiFileProcessor)
                 _parseParameters = DefaultFmiParseParameterMappings
                     .Select(map => new ParseParameterMapping(map.Key.ToString(), map.Value))
                     .ToList();
-            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CftpPrinterDriver || (ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CftpCsvPrinterDriver)
+            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CftPrinterProcessor || (ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CftIppPrinterProcessor)
                 _parseParameters = DefaultCftPrinterParameterMappings
                     .Select(map => new ParseParameterMapping(map.Key.ToString(), map.Value))
                     .ToList();
-            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CsvFileIn)
+            if ((ProcessorType)cmbProcessorType.SelectedItem == ProcessorType.CsvFileProcessor)
                 _parseParameters = DefaultCsvParseParameterMappings
                     .Select(map => new ParseParameterMapping(map.Key.ToString(), map.Value))
                     .ToList();

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SELVILOR.SDK.Models;
 using CloudFaxToolkit.Common.Controllers;
-using CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.DAL.Report;
 
 namespace CloudFaxToolkit.Gui
 {

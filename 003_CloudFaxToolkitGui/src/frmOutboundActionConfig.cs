@@ -26,7 +26,7 @@ namespace CloudFaxToolkit.Gui
     {
         Guid sourceId;
         FormType formType;
-        OutboundActionSourceType sourceType = OutboundActionSourceType.Product;
+        OutboundActionSourceType sourceType = OutboundActionSourceType.FaxLine;
         Guid outboundActionConfigId;
         SELVILOR.SDK.Models.Product selectedProduct;
         DropFolderConfig selectedDropFolderConfig;
@@ -75,7 +75,7 @@ namespace CloudFaxToolkit.Gui
 
                 // For Epic actions, ActionInfo holds an XML-serialized EpicNotificationConfig
                 // rather than a path or printer name.
-                if (outboundActionConfig.ActionType == OutboundActionProcessorType.Epic)
+                if (outboundActionConfig.ActionType == OutboundActionProcessorType.EpicNotification)
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EpicNotificationConfig));
                     EpicNotificationConfig epicConfig = (EpicNotificationConfig)serializer.Deserialize(new StringReader(outboundActionConfig.ActionInfo));
@@ -116,7 +116,7 @@ namespace CloudFaxToolkit.Gui
 
                 // sourceType was set by the change handler raised at the SourceType assignment
                 // above, not by the field initializer.
-                if (sourceType == OutboundActionSourceType.Product)
+                if (sourceType == OutboundActionSourceType.FaxLine)
                 {
                     selectedProduct = DalController.ProductGetById(sourceId);
                     txtSourceDescription.Text = selectedProduct.Name.ToString();
@@ -138,10 +138,10 @@ namespace CloudFaxToolkit.Gui
                 cmbSourceType.SelectedItem = this.sourceType;
                 setControlsBySourcetype();
                 // Setting the default action type lays out the panels for a directory action.
-                cmbActionType.SelectedItem = OutboundActionProcessorType.Directory;
-                cmbMetaDataFileNameFormat.SelectedItem = FileNameFormat.PrefixFaxDataVariables;
+                cmbActionType.SelectedItem = OutboundActionProcessorType.SaveToDisk;
+                cmbMetaDataFileNameFormat.SelectedItem = FileNameFormat.PrependGuid;
                 cmbImageFileType.SelectedItem = FileType.PDF;
-                cmbImageFileNameFormat.SelectedItem = FileNameFormat.PrefixFaxDataVariables;
+                cmbImageFileNameFormat.SelectedItem = FileNameFormat.PrependGuid;
                 this.cmbSourceType.Enabled = true;
                 this.btnSelectProduct.Visible = true;
             }
@@ -167,7 +167,7 @@ namespace CloudFaxToolkit.Gui
         /// </summary>
         void setControlsBySourcetype()
         {
-            if (sourceType == OutboundActionSourceType.Product)
+            if (sourceType == OutboundActionSourceType.FaxLine)
             {
                 txtSourceDescription.Visible = true;
                 if (formType == FormType.Add) btnSelectProduct.Visible = true;
@@ -185,7 +185,7 @@ namespace CloudFaxToolkit.Gui
                 txtSourceDescription.Text = "";
             }
 
-            if (sourceType == OutboundActionSourceType.Fax)
+            if (sourceType == OutboundActionSourceType.Sync)
             {
                 btnSelectProduct.Visible = false;
                 txtSourceDescription.Visible = false;
@@ -195,7 +195,7 @@ namespace CloudFaxToolkit.Gui
                 txtSourceDescription.Text = "";
             }
 
-            if (sourceType == OutboundActionSourceType.Normalization)
+            if (sourceType == OutboundActionSourceType.PrintDriverClient)
             {
                 btnSelectProduct.Visible = false;
                 txtSourceDescription.Visible = false;
@@ -224,7 +224,7 @@ namespace CloudFaxToolkit.Gui
 
             // Only Product sources are checked here. SourceId for a DropFolder source is read
             // later from selectedDropFolderConfig.
-            if (sourceType == OutboundActionSourceType.Product && selectedProduct == null)
+            if (sourceType == OutboundActionSourceType.FaxLine && selectedProduct == null)
             {
                 MessageBox.Show("Please select a fax line.", "No Fax Line Found", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -233,7 +233,7 @@ namespace CloudFaxToolkit.Gui
             // Validations for Epic notifications
             // Everything goes into the action info string
 
-            if ((OutboundActionProcessorType)cmbActionType.SelectedItem != OutboundActionProcessorType.Epic)
+            if ((OutboundActionProcessorType)cmbActionType.SelectedItem != OutboundActionProcessorType.EpicNotification)
             {
                 if (chkUseFaxImage.Checked == false && chkUseMetaData.Checked == false)
                 {
@@ -323,11 +323,11 @@ namespace CloudFaxToolkit.Gui
             else outboundActionConfig = DalController.OutboundActionConfigGetById(outboundActionConfigId);
 
             outboundActionConfig.SourceType = sourceType;
-            if (sourceType == OutboundActionSourceType.Product) outboundActionConfig.SourceId = selectedProduct.Id;
+            if (sourceType == OutboundActionSourceType.FaxLine) outboundActionConfig.SourceId = selectedProduct.Id;
             if (sourceType == OutboundActionSourceType.DropFolder) outboundActionConfig.SourceId = selectedDropFolderConfig.Id;
             // Fax sources have no source id. A Normalization source leaves SourceId as loaded, or
             // as the default empty GUID when added.
-            if (sourceType == OutboundActionSourceType.Fax)
+            if (sourceType == OutboundActionSourceType.Sync)
             {
                 outboundActionConfig.SourceId = Guid.Empty;
             }
@@ -346,7 +346,7 @@ namespace CloudFaxToolkit.Gui
 
             outboundActionConfig.Enabled = chkEnabled.Checked;
 
-            if (outboundActionConfig.ActionType == OutboundActionProcessorType.Epic)
+            if (outboundActionConfig.ActionType == OutboundActionProcessorType.EpicNotification)
             {
                 EpicNotificationConfig epicNotificationConfig = new EpicNotificationConfig();
                 epicNotificationConfig.ApiUrl = txtEpicApiUrl.Text;
@@ -393,7 +393,7 @@ namespace CloudFaxToolkit.Gui
 
         private void btnSelectProduct_Click(object sender, EventArgs e)
         {
-            if (sourceType == OutboundActionSourceType.Product)
+            if (sourceType == OutboundActionSourceType.FaxLine)
             {
                 frmProductCacheLookup frm = new frmProductCacheLookup(null, null, null);
                 // On Cancel, the previous product selection is kept.
@@ -433,13 +433,13 @@ namespace CloudFaxToolkit.Gui
             // Only Directory and Printer have a browse action. For Epic, the button does nothing.
             switch (cmbActionType.SelectedItem)
             {
-                case OutboundActionProcessorType.Directory:
+                case OutboundActionProcessorType.SaveToDisk:
                     {
                         FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                         if (folderBrowserDialog.ShowDialog() == DialogResult.OK) txtActionInfo.Text = folderBrowserDialog.SelectedPath;
                         break;
                     }
-                case OutboundActionProcessorType.Printer:
+                case OutboundActionProcessorType.Print:
                     {
                         frmPrinterLookup frm = new frmPrinterLookup();
                         if (frm.ShowDialog() == DialogResult.OK) txtActionInfo.Text = frm.SelectedPrinter;
@@ -459,7 +459,7 @@ namespace CloudFaxToolkit.Gui
             pnlMetaData.Enabled = chkUseMetaData.Checked;
             switch (cmbActionType.SelectedItem)
             {
-                case OutboundActionProcessorType.Directory:
+                case OutboundActionProcessorType.SaveToDisk:
                     pnlFilePrint.Visible = true;
                     pnlBottom.Visible = true;
                     chkUseFaxImage.Text = "Save Fax Image";
@@ -475,7 +475,7 @@ namespace CloudFaxToolkit.Gui
                     pnlImage.Visible = true;
                     pnlPrint.Visible = false;
                     break;
-                case OutboundActionProcessorType.Printer:
+                case OutboundActionProcessorType.Print:
                     pnlFilePrint.Visible = true;
                     pnlBottom.Visible = true;
                     chkUseFaxImage.Text = "Print Fax Image";
@@ -495,7 +495,7 @@ namespace CloudFaxToolkit.Gui
                     // Page limiting only applies when the fax image is printed.
                     pnlPrint.Enabled = chkUseFaxImage.Checked;
                     break;
-                case OutboundActionProcessorType.Epic:
+                case OutboundActionProcessorType.EpicNotification:
                     pnlEpicConfig.Visible = true;
                     pnlEpicConfigTest.Visible = true;
                     pnlFilePrint.Visible = false;
@@ -586,7 +586,7 @@ namespace CloudFaxToolkit.Gui
             string code = "33635188";
 
             if (cmbMetaDataFileNameFormat.SelectedItem == null ||
-                (FileNameFormat)this.cmbMetaDataFileNameFormat.SelectedItem == FileNameFormat.PrefixFaxDataVariables) metaDataFileName = (code + " " + metaDataFileName).Trim();
+                (FileNameFormat)this.cmbMetaDataFileNameFormat.SelectedItem == FileNameFormat.PrependGuid) metaDataFileName = (code + " " + metaDataFileName).Trim();
             else metaDataFileName = (metaDataFileName + " " + code).Trim();
 
             // The extension is shown as typed. The save step later strips any dots.
@@ -601,7 +601,7 @@ namespace CloudFaxToolkit.Gui
             string code = "43635187";
 
             if (cmbImageFileNameFormat.SelectedItem == null ||
-                (FileNameFormat)this.cmbImageFileNameFormat.SelectedItem == FileNameFormat.PrefixFaxDataVariables) imageFileName = (code + " " + imageFileName).Trim();
+                (FileNameFormat)this.cmbImageFileNameFormat.SelectedItem == FileNameFormat.PrependGuid) imageFileName = (code + " " + imageFileName).Trim();
             else imageFileName = (imageFileName + " " + code).Trim();
 
             string imageType = "";

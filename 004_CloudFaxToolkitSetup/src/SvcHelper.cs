@@ -12,6 +12,11 @@ namespace CloudFaxToolkit.Setup {
     public static class SvcHelper {
 
 		/// <summary>
+		/// The CFT service of this machine, as the configurator's service panel shows and drives it.
+		/// </summary>
+		public static CftServiceHostController CftServiceHost { get; } = new CftServiceHostController("CloudFax Toolkit Enterprise");
+
+		/// <summary>
 		/// Domain validation is tried first and machine validation second. Errors in either step
 		/// count as failure, so a machine that isn't on a domain falls through to the local
 		/// accounts.
@@ -314,5 +319,36 @@ namespace CloudFaxToolkit.Setup {
 			}
 			return ret;
 		}
+	}
+
+	/// <summary>
+	/// A service found by name. Refresh looks it up again and reads its status (NonInstalled when
+	/// there is none); Start and Stop send the command to the service that Refresh found.
+	/// </summary>
+	public class CftServiceHostController {
+		private readonly string _serviceName;
+		private ServiceController _service;
+
+		public CftServiceHostController(string serviceName) {
+			_serviceName = serviceName;
+		}
+
+		public CftServiceStatus Status { get; private set; } = CftServiceStatus.NonInstalled;
+
+		public void Refresh() {
+			_service?.Dispose();
+			_service = SvcHelper.FindService(_serviceName);
+			Status = _service.GetStatus();
+		}
+
+		public void Start() {
+			Found.Start();
+		}
+
+		public void Stop() {
+			Found.Stop();
+		}
+
+		private ServiceController Found => _service ?? throw new InvalidOperationException("The service " + _serviceName + " is not installed.");
 	}
 }
