@@ -388,7 +388,7 @@ namespace CloudFaxToolkit.Gui
             chkOutboundTempPurgeActive.Checked = config.OutboundTempFolder.PurgeActive;
             try
             {
-                numInboundTempPurgeAgeDays.Value = (decimal)(config.OutboundTempFolder.PurgeFileAgeSecs / 86400);
+                numOutboundTempPurgeAgeDays.Value = (decimal)(config.OutboundTempFolder.PurgeFileAgeSecs / 86400);
             }
             catch { }
         }
@@ -410,7 +410,7 @@ namespace CloudFaxToolkit.Gui
             var config = DalController.OutboundConfigGet() ?? new OutboundConfig();
             config.OutboundTempFolder.FullPath = txtOutboundTempFullPath.Text;
             config.OutboundTempFolder.PurgeActive = chkOutboundTempPurgeActive.Checked;
-            config.OutboundTempFolder.PurgeFileAgeSecs = ((int)numInboundTempPurgeAgeDays.Value * 86400);
+            config.OutboundTempFolder.PurgeFileAgeSecs = ((int)numOutboundTempPurgeAgeDays.Value * 86400);
 
             // A second read decides whether the row is inserted or updated.
             if (DalController.OutboundConfigGet() == null)

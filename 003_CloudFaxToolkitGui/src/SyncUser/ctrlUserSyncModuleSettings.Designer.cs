@@ -68,9 +68,9 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // txtIdentityName
             // 
             this.txtIdentityName.TextChanged += new System.EventHandler(this.ValuesChanged);
-            this.txtIdentityName.Location = new System.Drawing.Point(150, 12);
+            this.txtIdentityName.Location = new System.Drawing.Point(140, 12);
             this.txtIdentityName.Name = "txtIdentityName";
-            this.txtIdentityName.Size = new System.Drawing.Size(200, 26);
+            this.txtIdentityName.Size = new System.Drawing.Size(180, 26);
             this.txtIdentityName.TabIndex = 1;
             // 
             // lblAdSyncNameType
@@ -85,10 +85,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbAdSyncNameType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbAdSyncNameType.FormattingEnabled = true;
-            this.cmbAdSyncNameType.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbAdSyncNameType.Location = new System.Drawing.Point(150, 46);
+            this.cmbAdSyncNameType.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbAdSyncNameType.Location = new System.Drawing.Point(140, 46);
             this.cmbAdSyncNameType.Name = "cmbAdSyncNameType";
-            this.cmbAdSyncNameType.Size = new System.Drawing.Size(200, 26);
+            this.cmbAdSyncNameType.Size = new System.Drawing.Size(180, 26);
             this.cmbAdSyncNameType.TabIndex = 3;
             // 
             // lblUserNameFormat
@@ -103,10 +103,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbUserNameFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbUserNameFormat.FormattingEnabled = true;
-            this.cmbUserNameFormat.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbUserNameFormat.Location = new System.Drawing.Point(150, 80);
+            this.cmbUserNameFormat.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbUserNameFormat.Location = new System.Drawing.Point(140, 80);
             this.cmbUserNameFormat.Name = "cmbUserNameFormat";
-            this.cmbUserNameFormat.Size = new System.Drawing.Size(200, 26);
+            this.cmbUserNameFormat.Size = new System.Drawing.Size(180, 26);
             this.cmbUserNameFormat.TabIndex = 5;
             // 
             // lblUserNameDefault
@@ -121,10 +121,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbUserNameDefault.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbUserNameDefault.FormattingEnabled = true;
-            this.cmbUserNameDefault.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbUserNameDefault.Location = new System.Drawing.Point(150, 114);
+            this.cmbUserNameDefault.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbUserNameDefault.Location = new System.Drawing.Point(140, 114);
             this.cmbUserNameDefault.Name = "cmbUserNameDefault";
-            this.cmbUserNameDefault.Size = new System.Drawing.Size(200, 26);
+            this.cmbUserNameDefault.Size = new System.Drawing.Size(180, 26);
             this.cmbUserNameDefault.TabIndex = 7;
             // 
             // lblNameIdFormat
@@ -139,10 +139,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbNameIdFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbNameIdFormat.FormattingEnabled = true;
-            this.cmbNameIdFormat.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbNameIdFormat.Location = new System.Drawing.Point(150, 148);
+            this.cmbNameIdFormat.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbNameIdFormat.Location = new System.Drawing.Point(140, 148);
             this.cmbNameIdFormat.Name = "cmbNameIdFormat";
-            this.cmbNameIdFormat.Size = new System.Drawing.Size(200, 26);
+            this.cmbNameIdFormat.Size = new System.Drawing.Size(180, 26);
             this.cmbNameIdFormat.TabIndex = 9;
             // 
             // lblNameIdDefault
@@ -157,10 +157,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbNameIdDefault.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbNameIdDefault.FormattingEnabled = true;
-            this.cmbNameIdDefault.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbNameIdDefault.Location = new System.Drawing.Point(150, 182);
+            this.cmbNameIdDefault.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbNameIdDefault.Location = new System.Drawing.Point(140, 182);
             this.cmbNameIdDefault.Name = "cmbNameIdDefault";
-            this.cmbNameIdDefault.Size = new System.Drawing.Size(200, 26);
+            this.cmbNameIdDefault.Size = new System.Drawing.Size(180, 26);
             this.cmbNameIdDefault.TabIndex = 11;
             // 
             // lblEmrUserIdAttribute
@@ -175,10 +175,10 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbEmrUserIdAttribute.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbEmrUserIdAttribute.FormattingEnabled = true;
-            this.cmbEmrUserIdAttribute.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbEmrUserIdAttribute.Location = new System.Drawing.Point(150, 216);
+            this.cmbEmrUserIdAttribute.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbEmrUserIdAttribute.Location = new System.Drawing.Point(140, 216);
             this.cmbEmrUserIdAttribute.Name = "cmbEmrUserIdAttribute";
-            this.cmbEmrUserIdAttribute.Size = new System.Drawing.Size(200, 26);
+            this.cmbEmrUserIdAttribute.Size = new System.Drawing.Size(180, 26);
             this.cmbEmrUserIdAttribute.TabIndex = 13;
             // 
             // lblEmrGroupIdAttribute
@@ -193,19 +193,19 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.cmbEmrGroupIdAttribute.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbEmrGroupIdAttribute.FormattingEnabled = true;
-            this.cmbEmrGroupIdAttribute.SelectedIndexChanged += new System.EventHandler(this.ValuesChanged);
-            this.cmbEmrGroupIdAttribute.Location = new System.Drawing.Point(150, 250);
+            this.cmbEmrGroupIdAttribute.SelectionChangeCommitted += new System.EventHandler(this.ValuesChanged);
+            this.cmbEmrGroupIdAttribute.Location = new System.Drawing.Point(140, 250);
             this.cmbEmrGroupIdAttribute.Name = "cmbEmrGroupIdAttribute";
-            this.cmbEmrGroupIdAttribute.Size = new System.Drawing.Size(200, 26);
+            this.cmbEmrGroupIdAttribute.Size = new System.Drawing.Size(180, 26);
             this.cmbEmrGroupIdAttribute.TabIndex = 15;
             // 
             // chkAddOnly
             // 
             this.chkAddOnly.AutoSize = true;
-            this.chkAddOnly.Text = "Add and update only (never delete cloud users)";
+            this.chkAddOnly.Text = "Add and update only (never delete users)";
             this.chkAddOnly.UseVisualStyleBackColor = true;
             this.chkAddOnly.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkAddOnly.Location = new System.Drawing.Point(380, 12);
+            this.chkAddOnly.Location = new System.Drawing.Point(345, 12);
             this.chkAddOnly.Name = "chkAddOnly";
             this.chkAddOnly.TabIndex = 16;
             // 
@@ -215,7 +215,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncNames.Text = "Sync first and last names";
             this.chkSyncNames.UseVisualStyleBackColor = true;
             this.chkSyncNames.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncNames.Location = new System.Drawing.Point(380, 41);
+            this.chkSyncNames.Location = new System.Drawing.Point(345, 41);
             this.chkSyncNames.Name = "chkSyncNames";
             this.chkSyncNames.TabIndex = 17;
             // 
@@ -225,7 +225,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncEmail.Text = "Sync email address";
             this.chkSyncEmail.UseVisualStyleBackColor = true;
             this.chkSyncEmail.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncEmail.Location = new System.Drawing.Point(380, 70);
+            this.chkSyncEmail.Location = new System.Drawing.Point(345, 70);
             this.chkSyncEmail.Name = "chkSyncEmail";
             this.chkSyncEmail.TabIndex = 18;
             // 
@@ -235,7 +235,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncPhoneNumber.Text = "Sync phone number";
             this.chkSyncPhoneNumber.UseVisualStyleBackColor = true;
             this.chkSyncPhoneNumber.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncPhoneNumber.Location = new System.Drawing.Point(380, 99);
+            this.chkSyncPhoneNumber.Location = new System.Drawing.Point(345, 99);
             this.chkSyncPhoneNumber.Name = "chkSyncPhoneNumber";
             this.chkSyncPhoneNumber.TabIndex = 19;
             // 
@@ -245,7 +245,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncNameId.Text = "Sync NameId";
             this.chkSyncNameId.UseVisualStyleBackColor = true;
             this.chkSyncNameId.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncNameId.Location = new System.Drawing.Point(380, 128);
+            this.chkSyncNameId.Location = new System.Drawing.Point(345, 128);
             this.chkSyncNameId.Name = "chkSyncNameId";
             this.chkSyncNameId.TabIndex = 20;
             // 
@@ -255,7 +255,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncIdentityName.Text = "Sync SSO identity name";
             this.chkSyncIdentityName.UseVisualStyleBackColor = true;
             this.chkSyncIdentityName.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncIdentityName.Location = new System.Drawing.Point(380, 157);
+            this.chkSyncIdentityName.Location = new System.Drawing.Point(345, 157);
             this.chkSyncIdentityName.Name = "chkSyncIdentityName";
             this.chkSyncIdentityName.TabIndex = 21;
             // 
@@ -265,7 +265,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncEmrUserId.Text = "Sync EMR user id";
             this.chkSyncEmrUserId.UseVisualStyleBackColor = true;
             this.chkSyncEmrUserId.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncEmrUserId.Location = new System.Drawing.Point(380, 186);
+            this.chkSyncEmrUserId.Location = new System.Drawing.Point(345, 186);
             this.chkSyncEmrUserId.Name = "chkSyncEmrUserId";
             this.chkSyncEmrUserId.TabIndex = 22;
             // 
@@ -275,7 +275,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkSyncEmrGroupId.Text = "Sync EMR group id";
             this.chkSyncEmrGroupId.UseVisualStyleBackColor = true;
             this.chkSyncEmrGroupId.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkSyncEmrGroupId.Location = new System.Drawing.Point(380, 215);
+            this.chkSyncEmrGroupId.Location = new System.Drawing.Point(345, 215);
             this.chkSyncEmrGroupId.Name = "chkSyncEmrGroupId";
             this.chkSyncEmrGroupId.TabIndex = 23;
             // 
@@ -285,7 +285,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.chkUpdateUserName.Text = "Update user names";
             this.chkUpdateUserName.UseVisualStyleBackColor = true;
             this.chkUpdateUserName.CheckedChanged += new System.EventHandler(this.ValuesChanged);
-            this.chkUpdateUserName.Location = new System.Drawing.Point(380, 244);
+            this.chkUpdateUserName.Location = new System.Drawing.Point(345, 244);
             this.chkUpdateUserName.Name = "chkUpdateUserName";
             this.chkUpdateUserName.TabIndex = 24;
             // 
@@ -293,7 +293,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
             // 
             this.lblExemptionUserNames.AutoSize = true;
             this.lblExemptionUserNames.Text = "Exempt user names (one per line):";
-            this.lblExemptionUserNames.Location = new System.Drawing.Point(690, 15);
+            this.lblExemptionUserNames.Location = new System.Drawing.Point(640, 15);
             this.lblExemptionUserNames.Name = "lblExemptionUserNames";
             this.lblExemptionUserNames.TabIndex = 25;
             // 
@@ -302,9 +302,9 @@ namespace CloudFaxToolkit.Gui.SyncUser
             this.txtExemptionUserNames.Multiline = true;
             this.txtExemptionUserNames.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtExemptionUserNames.TextChanged += new System.EventHandler(this.ValuesChanged);
-            this.txtExemptionUserNames.Location = new System.Drawing.Point(690, 40);
+            this.txtExemptionUserNames.Location = new System.Drawing.Point(640, 40);
             this.txtExemptionUserNames.Name = "txtExemptionUserNames";
-            this.txtExemptionUserNames.Size = new System.Drawing.Size(270, 250);
+            this.txtExemptionUserNames.Size = new System.Drawing.Size(200, 250);
             this.txtExemptionUserNames.TabIndex = 26;
             // 
             // ctrlUserSyncModuleSettings
