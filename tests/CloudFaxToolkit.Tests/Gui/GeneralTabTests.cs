@@ -99,14 +99,19 @@ namespace CloudFaxToolkit.Tests.Gui
         }
 
         [Fact]
-        public void BlankArchiveDb_IsADatabaseOfTheShippedSchema()
+        public void ArchiveBuild_WritesABlankDatabaseOfTheShippedSchemaWhereTheUserSaves()
         {
-            string file = BlankDb();
+            GuiApp.Start();
+            string file = Path.Combine(TestStore.NewFolder("archive"), "archive.db");
+            using (var frm = GuiApp.MainWindow())
+            {
+                GuiApp.Answer(() => GuiApp.Click(frm, "btnArchiveConnectionStringBuild_Click"), DialogResult.OK, GuiApp.SaveAs(file));
+                Assert.Equal("data source = '" + file + "'", GuiApp.Get<TextBox>(frm, "txtArchiveConnectionString").Text);
+            }
             using (var conn = new SQLiteConnection("Data Source=" + file))
             {
                 conn.Open();
                 Assert.Equal(30012L, new SQLiteCommand("PRAGMA user_version", conn).ExecuteScalar());
-                Assert.Equal(1L, new SQLiteCommand("select count(*) from sqlite_master where name = 'FaxInfoOutbound'", conn).ExecuteScalar());
                 Assert.Equal(0L, new SQLiteCommand("select count(*) from FaxInfoOutbound", conn).ExecuteScalar());
             }
         }

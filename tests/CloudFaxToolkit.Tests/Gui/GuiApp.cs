@@ -69,6 +69,19 @@ namespace CloudFaxToolkit.Tests.Gui
         }
 
         /// <summary>
+        /// Answers a save file dialog with the path, as a user types it and presses Save.
+        /// </summary>
+        public static (Type, Action<Form>) SaveAs(string path)
+        {
+            return (typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), form =>
+            {
+                var dialog = Get<FileDialog>(form, "owner");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        /// <summary>
         /// Selects the tab pages that hold the control, as a user opens them.
         /// </summary>
         public static void ShowTab(Control control)
