@@ -36,10 +36,16 @@ namespace CloudFaxToolkit.Gui
         /// stored 14:00 UTC is shown as 09:00, and a picked 09:00 is saved as 14:00.
         /// </summary>
         readonly int _timeZoneOffset = Convert.ToInt32(DateTimeOffset.Now.Offset.TotalHours);
+        /// <summary>
+        /// The designer lays the form out for a 6 x 13 font and scales it to the font it runs with;
+        /// the places and sizes set in code below are scaled alike.
+        /// </summary>
+        SizeF _scale;
 
         public frmOutboundActionConfig(FormType formType, Guid outboundActionConfigId)
         {
             InitializeComponent();
+            _scale = new SizeF(CurrentAutoScaleDimensions.Width / 6F, CurrentAutoScaleDimensions.Height / 13F);
             try
             {
                 if (BrandingController.ApplicationIcon != null)
@@ -150,13 +156,13 @@ namespace CloudFaxToolkit.Gui
 
             // The designer places these panels off to the right, at x=612, so they do not overlap
             // in the designer. This block moves them into the visible area at run time.
-            pnlEpicConfig.Location = new Point(12, 130);
-            pnlEpicConfigTest.Location = new Point(12, 418);
+            pnlEpicConfig.Location = Scaled(12, 130);
+            pnlEpicConfigTest.Location = Scaled(12, 418);
             // pnlPrint is moved into pnlBottom at the same spot as pnlImage, (3, 203). The
             // action-type handler shows only one of the two.
             pnlBottom.Controls.Add(pnlPrint);
-            pnlPrint.Location = new Point(3, 203);
-            Size = new Size(638, 662);
+            pnlPrint.Location = Scaled(3, 203);
+            Size = (Size)Scaled(638, 662);
         }
 
         /// <summary>
@@ -165,6 +171,11 @@ namespace CloudFaxToolkit.Gui
         /// being saved. Fax and Normalization have no selectable source, so the picker is hidden
         /// for them.
         /// </summary>
+        Point Scaled(int x, int y)
+        {
+            return new Point((int)(x * _scale.Width), (int)(y * _scale.Height));
+        }
+
         void setControlsBySourcetype()
         {
             if (sourceType == OutboundActionSourceType.FaxLine)
@@ -471,7 +482,7 @@ namespace CloudFaxToolkit.Gui
                     pnlMetaDataFileName.Enabled = pnlMetaData.Enabled;
                     pnlEpicConfig.Visible = false;
                     pnlEpicConfigTest.Visible = false;
-                    panel5.Size = new Size(590, 154);
+                    panel5.Size = (Size)Scaled(590, 154);
                     pnlImage.Visible = true;
                     pnlPrint.Visible = false;
                     break;
@@ -489,7 +500,7 @@ namespace CloudFaxToolkit.Gui
                     pnlMetaDataFileName.Enabled = false;
                     pnlEpicConfig.Visible = false;
                     pnlEpicConfigTest.Visible = false;
-                    panel5.Size = new Size(590, 154);
+                    panel5.Size = (Size)Scaled(590, 154);
                     pnlImage.Visible = false;
                     pnlPrint.Visible = true;
                     // Page limiting only applies when the fax image is printed.
@@ -501,7 +512,7 @@ namespace CloudFaxToolkit.Gui
                     pnlFilePrint.Visible = false;
                     pnlBottom.Visible = false;
                     // Shrinks the top panel because pnlFilePrint is hidden for Epic.
-                    panel5.Size = new Size(590, 96);
+                    panel5.Size = (Size)Scaled(590, 96);
                     pnlImage.Visible = true;
                     pnlPrint.Visible = false;
                     break;

@@ -565,6 +565,7 @@ namespace CloudFaxToolkit.Common.DAL
 				SourceType = outboundActionConfig.SourceType;
 				SourceId = outboundActionConfig.SourceId;
 				ActionType = outboundActionConfig.ActionType;
+				ActionFileType = outboundActionConfig.FaxImageFileType;
 				// For this action type the destination is always shown as blank, whatever
 				// ActionInfo holds.
 				if (ActionType == OutboundActionProcessorType.EpicNotification)

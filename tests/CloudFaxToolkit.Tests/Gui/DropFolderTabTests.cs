@@ -43,7 +43,7 @@ namespace CloudFaxToolkit.Tests.Gui
         }
 
         [Fact]
-        public void DropFolderDialog_NeedsTheFaxNumberMapping_AndSavesAnFclFolderWithItsDefaults()
+        public void DropFolderDialog_NeedsTheFaxNumberMapping_TakesOneMappingAParameter_AndSavesAnFclFolderWithItsDefaults()
         {
             GuiApp.Start();
             NewFaxConfig("Default");
@@ -60,6 +60,14 @@ namespace CloudFaxToolkit.Tests.Gui
             GuiApp.Answer(() => GuiApp.Click(frm, "btnFaxConfigLookup_Click"), DialogResult.OK, Pick<frmFaxConfigOutboundLookup>("dgvFaxConfigOutbound", "Description", "Default"));
             Assert.Equal("Default", Control<TextBox>(frm, "txtFaxConfigName").Text);
             Assert.StartsWith("A required Parse Parameter Mapping is missing: \n  - TermNumber", GuiApp.Answer(() => GuiApp.Click(frm, "btnSave_Click")).Single());
+
+            var addTermNumber = (typeof(frmParseParameterMappingAdd), (Action<Form>)(form =>
+            {
+                GuiApp.Get<TextBox>(form, "txtParseParameter").Text = "fax";
+                GuiApp.Click(form, "btnAdd_Click");
+            }));
+            Assert.Empty(GuiApp.Answer(() => GuiApp.Click(frm, "btnParseParameterAdd_Click"), DialogResult.OK, addTermNumber));
+            Assert.StartsWith("Cannot add the Parse Parameter Mapping", GuiApp.Answer(() => GuiApp.Click(frm, "btnParseParameterAdd_Click"), DialogResult.OK, addTermNumber).Single());
 
             GuiApp.Click(frm, "btnParseParameterDefault_Click");
             Assert.StartsWith("Drop Folder Configuration successfully saved.", GuiApp.Answer(() => GuiApp.Click(frm, "btnSave_Click")).Single());

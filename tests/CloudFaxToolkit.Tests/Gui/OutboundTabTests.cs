@@ -103,6 +103,7 @@ namespace CloudFaxToolkit.Tests.Gui
             Assert.Equal(OutboundActionProcessorType.SaveToDisk, stored.ActionType);
             Assert.Equal(FileType.PDF, stored.FaxImageFileType);
             Assert.Equal(FileNameFormat.PrependGuid, stored.FaxImageFileNameFormat);
+            Assert.Equal(FileType.PDF, ReportController.OutboundActionConfigViewGetAll().Single().ActionFileType);
 
             var edit = new frmOutboundActionConfig(FormType.Edit, stored.Id);
             Assert.Equal("Main fax line", GuiApp.Get<TextBox>(edit, "txtSourceDescription").Text);
