@@ -638,9 +638,7 @@ namespace CloudFaxToolkit.Gui
             if (string.IsNullOrEmpty(CloudFaxToolkit.Common.Controllers.BrandingController.UpdateUrl))
             {
                 pnlVersionCheck.Visible = false;
-                pnlModules.Location = new System.Drawing.Point(pnlModules.Location.X, pnlModules.Location.Y - 84);
                 pnlServiceCheck.Location = new System.Drawing.Point(pnlServiceCheck.Location.X, pnlServiceCheck.Location.Y - 84);
-                pnlConfigSave.Location = new System.Drawing.Point(pnlConfigSave.Location.X, pnlConfigSave.Location.Y - 84);
                 pnlApiAdminCred.Location = new System.Drawing.Point(pnlApiAdminCred.Location.X, pnlApiAdminCred.Location.Y - 84);
             }
             else

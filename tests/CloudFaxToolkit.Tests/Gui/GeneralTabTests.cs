@@ -149,7 +149,7 @@ namespace CloudFaxToolkit.Tests.Gui
         }
 
         [Fact]
-        public void Version_ShowsTheInstalledVersions_AndOffersALaterOne()
+        public void Version_ShowsTheInstalledVersions_OffersALaterOne_AndHidesWithNoUpdatePage()
         {
             GuiApp.Start();
             BrandingController.UpdateUrl = "file:///opt/cft/updates";
@@ -171,6 +171,12 @@ namespace CloudFaxToolkit.Tests.Gui
             finally
             {
                 BrandingController.UpdateUrl = null;
+            }
+            using (var frm = GuiApp.MainWindow())
+            {
+                Assert.False(GuiApp.Get<Panel>(frm, "pnlVersionCheck").Visible);
+                // The panels of the version panel's column close up; the modules keep their place below the purge panel.
+                Assert.True(GuiApp.Get<Panel>(frm, "pnlModules").Top >= GuiApp.Get<Panel>(frm, "panel20").Bottom);
             }
         }
 
