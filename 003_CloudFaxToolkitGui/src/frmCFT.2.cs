@@ -1,8 +1,8 @@
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
-using CloudFaxToolkit.Common.DAL.Report;
-using CloudFaxToolkit.Common.Helpers;
+using static CloudFaxToolkit.Common.DAL.Report;
+using static CloudFaxToolkit.Common.Helpers;
 using System;
 using System.Data;
 using System.Linq;
@@ -388,7 +388,7 @@ namespace CloudFaxToolkit.Gui
             chkOutboundTempPurgeActive.Checked = config.OutboundTempFolder.PurgeActive;
             try
             {
-                numInboundTempPurgeAgeDays.Value = (decimal)(config.OutboundTempFolder.PurgeFileAgeSecs / 86400);
+                numOutboundTempPurgeAgeDays.Value = (decimal)(config.OutboundTempFolder.PurgeFileAgeSecs / 86400);
             }
             catch { }
         }
@@ -410,7 +410,7 @@ namespace CloudFaxToolkit.Gui
             var config = DalController.OutboundConfigGet() ?? new OutboundConfig();
             config.OutboundTempFolder.FullPath = txtOutboundTempFullPath.Text;
             config.OutboundTempFolder.PurgeActive = chkOutboundTempPurgeActive.Checked;
-            config.OutboundTempFolder.PurgeFileAgeSecs = ((int)numInboundTempPurgeAgeDays.Value * 86400);
+            config.OutboundTempFolder.PurgeFileAgeSecs = ((int)numOutboundTempPurgeAgeDays.Value * 86400);
 
             // A second read decides whether the row is inserted or updated.
             if (DalController.OutboundConfigGet() == null)
@@ -632,7 +632,7 @@ namespace CloudFaxToolkit.Gui
 
                 // Custom user and password authentication requires both values. Other auth types
                 // may leave them empty.
-                if (config.AuthType == SmtpClientConfig.SMTPAuthType.CUSTOM_USER_PASSWORD)
+                if (config.AuthType == SmtpClientConfig.SMTPAuthType.ConfiguredCredentials)
                 {
                     if (String.IsNullOrEmpty(config.UserName))
                     {

@@ -26,7 +26,7 @@ namespace CloudFaxToolkit.Gui
     {
         Guid sourceId;
         FormType formType;
-        OutboundActionSourceType sourceType = OutboundActionSourceType.Product;
+        OutboundActionSourceType sourceType = OutboundActionSourceType.FaxLine;
         Guid outboundActionConfigId;
         SELVILOR.SDK.Models.Product selectedProduct;
         DropFolderConfig selectedDropFolderConfig;
@@ -36,10 +36,16 @@ namespace CloudFaxToolkit.Gui
         /// stored 14:00 UTC is shown as 09:00, and a picked 09:00 is saved as 14:00.
         /// </summary>
         readonly int _timeZoneOffset = Convert.ToInt32(DateTimeOffset.Now.Offset.TotalHours);
+        /// <summary>
+        /// The designer lays the form out for a 6 x 13 font and scales it to the font it runs with;
+        /// the places and sizes set in code below are scaled alike.
+        /// </summary>
+        SizeF _scale;
 
         public frmOutboundActionConfig(FormType formType, Guid outboundActionConfigId)
         {
             InitializeComponent();
+            _scale = new SizeF(CurrentAutoScaleDimensions.Width / 6F, CurrentAutoScaleDimensions.Height / 13F);
             try
             {
                 if (BrandingController.ApplicationIcon != null)
@@ -75,7 +81,7 @@ namespace CloudFaxToolkit.Gui
 
                 // For Epic actions, ActionInfo holds an XML-serialized EpicNotificationConfig
                 // rather than a path or printer name.
-                if (outboundActionConfig.ActionType == OutboundActionProcessorType.Epic)
+                if (outboundActionConfig.ActionType == OutboundActionProcessorType.EpicNotification)
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(EpicNotificationConfig));
                     EpicNotificationConfig epicConfig = (EpicNotificationConfig)serializer.Deserialize(new StringReader(outboundActionConfig.ActionInfo));
@@ -116,7 +122,7 @@ namespace CloudFaxToolkit.Gui
 
                 // sourceType was set by the change handler raised at the SourceType assignment
                 // above, not by the field initializer.
-                if (sourceType == OutboundActionSourceType.Product)
+                if (sourceType == OutboundActionSourceType.FaxLine)
                 {
                     selectedProduct = DalController.ProductGetById(sourceId);
                     txtSourceDescription.Text = selectedProduct.Name.ToString();
@@ -138,10 +144,10 @@ namespace CloudFaxToolkit.Gui
                 cmbSourceType.SelectedItem = this.sourceType;
                 setControlsBySourcetype();
                 // Setting the default action type lays out the panels for a directory action.
-                cmbActionType.SelectedItem = OutboundActionProcessorType.Directory;
-                cmbMetaDataFileNameFormat.SelectedItem = FileNameFormat.PrefixFaxDataVariables;
+                cmbActionType.SelectedItem = OutboundActionProcessorType.SaveToDisk;
+                cmbMetaDataFileNameFormat.SelectedItem = FileNameFormat.PrependGuid;
                 cmbImageFileType.SelectedItem = FileType.PDF;
-                cmbImageFileNameFormat.SelectedItem = FileNameFormat.PrefixFaxDataVariables;
+                cmbImageFileNameFormat.SelectedItem = FileNameFormat.PrependGuid;
                 this.cmbSourceType.Enabled = true;
                 this.btnSelectProduct.Visible = true;
             }
@@ -150,13 +156,13 @@ namespace CloudFaxToolkit.Gui
 
             // The designer places these panels off to the right, at x=612, so they do not overlap
             // in the designer. This block moves them into the visible area at run time.
-            pnlEpicConfig.Location = new Point(12, 130);
-            pnlEpicConfigTest.Location = new Point(12, 418);
+            pnlEpicConfig.Location = Scaled(12, 130);
+            pnlEpicConfigTest.Location = Scaled(12, 418);
             // pnlPrint is moved into pnlBottom at the same spot as pnlImage, (3, 203). The
             // action-type handler shows only one of the two.
             pnlBottom.Controls.Add(pnlPrint);
-            pnlPrint.Location = new Point(3, 203);
-            Size = new Size(638, 662);
+            pnlPrint.Location = Scaled(3, 203);
+            Size = (Size)Scaled(638, 662);
         }
 
         /// <summary>
@@ -165,9 +171,14 @@ namespace CloudFaxToolkit.Gui
         /// being saved. Fax and Normalization have no selectable source, so the picker is hidden
         /// for them.
         /// </summary>
+        Point Scaled(int x, int y)
+        {
+            return new Point((int)(x * _scale.Width), (int)(y * _scale.Height));
+        }
+
         void setControlsBySourcetype()
         {
-            if (sourceType == OutboundActionSourceType.Product)
+            if (sourceType == OutboundActionSourceType.FaxLine)
             {
                 txtSourceDescription.Visible = true;
                 if (formType == FormType.Add) btnSelectProduct.Visible = true;
@@ -185,7 +196,7 @@ namespace CloudFaxToolkit.Gui
                 txtSourceDescription.Text = "";
             }
 
-            if (sourceType == OutboundActionSourceType.Fax)
+            if (sourceType == OutboundActionSourceType.Sync)
             {
                 btnSelectProduct.Visible = false;
                 txtSourceDescription.Visible = false;
@@ -195,7 +206,7 @@ namespace CloudFaxToolkit.Gui
                 txtSourceDescription.Text = "";
             }
 
-            if (sourceType == OutboundActionSourceType.Normalization)
+            if (sourceType == OutboundActionSourceType.PrintDriverClient)
             {
                 btnSelectProduct.Visible = false;
                 txtSourceDescription.Visible = false;
@@ -224,7 +235,7 @@ namespace CloudFaxToolkit.Gui
 
             // Only Product sources are checked here. SourceId for a DropFolder source is read
             // later from selectedDropFolderConfig.
-            if (sourceType == OutboundActionSourceType.Product && selectedProduct == null)
+            if (sourceType == OutboundActionSourceType.FaxLine && selectedProduct == null)
             {
                 MessageBox.Show("Please select a fax line.", "No Fax Line Found", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -233,7 +244,7 @@ namespace CloudFaxToolkit.Gui
             // Validations for Epic notifications
             // Everything goes into the action info string
 
-            if ((OutboundActionProcessorType)cmbActionType.SelectedItem != OutboundActionProcessorType.Epic)
+            if ((OutboundActionProcessorType)cmbActionType.SelectedItem != OutboundActionProcessorType.EpicNotification)
             {
                 if (chkUseFaxImage.Checked == false && chkUseMetaData.Checked == false)
                 {
@@ -323,11 +334,11 @@ namespace CloudFaxToolkit.Gui
             else outboundActionConfig = DalController.OutboundActionConfigGetById(outboundActionConfigId);
 
             outboundActionConfig.SourceType = sourceType;
-            if (sourceType == OutboundActionSourceType.Product) outboundActionConfig.SourceId = selectedProduct.Id;
+            if (sourceType == OutboundActionSourceType.FaxLine) outboundActionConfig.SourceId = selectedProduct.Id;
             if (sourceType == OutboundActionSourceType.DropFolder) outboundActionConfig.SourceId = selectedDropFolderConfig.Id;
             // Fax sources have no source id. A Normalization source leaves SourceId as loaded, or
             // as the default empty GUID when added.
-            if (sourceType == OutboundActionSourceType.Fax)
+            if (sourceType == OutboundActionSourceType.Sync)
             {
                 outboundActionConfig.SourceId = Guid.Empty;
             }
@@ -346,7 +357,7 @@ namespace CloudFaxToolkit.Gui
 
             outboundActionConfig.Enabled = chkEnabled.Checked;
 
-            if (outboundActionConfig.ActionType == OutboundActionProcessorType.Epic)
+            if (outboundActionConfig.ActionType == OutboundActionProcessorType.EpicNotification)
             {
                 EpicNotificationConfig epicNotificationConfig = new EpicNotificationConfig();
                 epicNotificationConfig.ApiUrl = txtEpicApiUrl.Text;
@@ -393,7 +404,7 @@ namespace CloudFaxToolkit.Gui
 
         private void btnSelectProduct_Click(object sender, EventArgs e)
         {
-            if (sourceType == OutboundActionSourceType.Product)
+            if (sourceType == OutboundActionSourceType.FaxLine)
             {
                 frmProductCacheLookup frm = new frmProductCacheLookup(null, null, null);
                 // On Cancel, the previous product selection is kept.
@@ -433,13 +444,13 @@ namespace CloudFaxToolkit.Gui
             // Only Directory and Printer have a browse action. For Epic, the button does nothing.
             switch (cmbActionType.SelectedItem)
             {
-                case OutboundActionProcessorType.Directory:
+                case OutboundActionProcessorType.SaveToDisk:
                     {
                         FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                         if (folderBrowserDialog.ShowDialog() == DialogResult.OK) txtActionInfo.Text = folderBrowserDialog.SelectedPath;
                         break;
                     }
-                case OutboundActionProcessorType.Printer:
+                case OutboundActionProcessorType.Print:
                     {
                         frmPrinterLookup frm = new frmPrinterLookup();
                         if (frm.ShowDialog() == DialogResult.OK) txtActionInfo.Text = frm.SelectedPrinter;
@@ -459,7 +470,7 @@ namespace CloudFaxToolkit.Gui
             pnlMetaData.Enabled = chkUseMetaData.Checked;
             switch (cmbActionType.SelectedItem)
             {
-                case OutboundActionProcessorType.Directory:
+                case OutboundActionProcessorType.SaveToDisk:
                     pnlFilePrint.Visible = true;
                     pnlBottom.Visible = true;
                     chkUseFaxImage.Text = "Save Fax Image";
@@ -471,11 +482,11 @@ namespace CloudFaxToolkit.Gui
                     pnlMetaDataFileName.Enabled = pnlMetaData.Enabled;
                     pnlEpicConfig.Visible = false;
                     pnlEpicConfigTest.Visible = false;
-                    panel5.Size = new Size(590, 154);
+                    panel5.Size = (Size)Scaled(590, 154);
                     pnlImage.Visible = true;
                     pnlPrint.Visible = false;
                     break;
-                case OutboundActionProcessorType.Printer:
+                case OutboundActionProcessorType.Print:
                     pnlFilePrint.Visible = true;
                     pnlBottom.Visible = true;
                     chkUseFaxImage.Text = "Print Fax Image";
@@ -489,19 +500,19 @@ namespace CloudFaxToolkit.Gui
                     pnlMetaDataFileName.Enabled = false;
                     pnlEpicConfig.Visible = false;
                     pnlEpicConfigTest.Visible = false;
-                    panel5.Size = new Size(590, 154);
+                    panel5.Size = (Size)Scaled(590, 154);
                     pnlImage.Visible = false;
                     pnlPrint.Visible = true;
                     // Page limiting only applies when the fax image is printed.
                     pnlPrint.Enabled = chkUseFaxImage.Checked;
                     break;
-                case OutboundActionProcessorType.Epic:
+                case OutboundActionProcessorType.EpicNotification:
                     pnlEpicConfig.Visible = true;
                     pnlEpicConfigTest.Visible = true;
                     pnlFilePrint.Visible = false;
                     pnlBottom.Visible = false;
                     // Shrinks the top panel because pnlFilePrint is hidden for Epic.
-                    panel5.Size = new Size(590, 96);
+                    panel5.Size = (Size)Scaled(590, 96);
                     pnlImage.Visible = true;
                     pnlPrint.Visible = false;
                     break;
@@ -586,7 +597,7 @@ namespace CloudFaxToolkit.Gui
             string code = "33635188";
 
             if (cmbMetaDataFileNameFormat.SelectedItem == null ||
-                (FileNameFormat)this.cmbMetaDataFileNameFormat.SelectedItem == FileNameFormat.PrefixFaxDataVariables) metaDataFileName = (code + " " + metaDataFileName).Trim();
+                (FileNameFormat)this.cmbMetaDataFileNameFormat.SelectedItem == FileNameFormat.PrependGuid) metaDataFileName = (code + " " + metaDataFileName).Trim();
             else metaDataFileName = (metaDataFileName + " " + code).Trim();
 
             // The extension is shown as typed. The save step later strips any dots.
@@ -601,7 +612,7 @@ namespace CloudFaxToolkit.Gui
             string code = "43635187";
 
             if (cmbImageFileNameFormat.SelectedItem == null ||
-                (FileNameFormat)this.cmbImageFileNameFormat.SelectedItem == FileNameFormat.PrefixFaxDataVariables) imageFileName = (code + " " + imageFileName).Trim();
+                (FileNameFormat)this.cmbImageFileNameFormat.SelectedItem == FileNameFormat.PrependGuid) imageFileName = (code + " " + imageFileName).Trim();
             else imageFileName = (imageFileName + " " + code).Trim();
 
             string imageType = "";
