@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using SuperCommon;
-using CloudFaxToolkit.Common;
 using CloudFaxToolkit.WebApi.Common;
 
 using log4net;
