@@ -61,7 +61,8 @@ namespace CloudFaxToolkit.Tests.Setup
 
         /// <summary>
         /// The SQL Server script, which can't run here, makes the same tables and columns as the
-        /// SQLite one, and has no "GO" inside a batch, where the deploy step would cut it.
+        /// SQLite one (its xml columns are ntext there, SQLite having no xml), and has no "GO"
+        /// inside a batch, where the deploy step would cut it.
         /// </summary>
         [Fact]
         public void SqlServerScript_MakesTheSameTablesAsTheSqliteScript()
@@ -72,7 +73,7 @@ namespace CloudFaxToolkit.Tests.Setup
                 .Select(m => m.Groups[1].Value + ":" + string.Join(",", Regex.Matches(m.Groups[2].Value, @"\[(\w+)\] (\w+)").Cast<Match>().Select(c => c.Value))));
             string sql = File.ReadAllText(Path.Combine(db, "3.12.sql"));
 
-            Assert.Equal(Shape(File.ReadAllText(Path.Combine(db, "3.12.sqlite"))), Shape(sql));
+            Assert.Equal(Shape(File.ReadAllText(Path.Combine(db, "3.12.sqlite"))), Shape(sql.Replace("] xml ", "] ntext ")));
             Assert.Equal(Regex.Matches(sql, "GO").Count, Regex.Matches(sql, "^GO$", RegexOptions.Multiline).Count);
         }
     }
