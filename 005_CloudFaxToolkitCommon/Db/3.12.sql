@@ -1307,8 +1307,14 @@ BEGIN
         SET @Message = N'No column ' + ISNULL(CAST(@ColumnName AS nvarchar(1000)), N'NULL') + N' in ' + @Table + N'.';
         THROW 50000, @Message, 1;
     END
-    -- xml and ntext columns can't be compared, so they are compared as nvarchar(max).
-    SET @Column = CASE WHEN @Type IN (N'xml', N'ntext', N'text') THEN N'CAST(' + QUOTENAME(@ColumnName) + N' AS nvarchar(max))' ELSE QUOTENAME(@ColumnName) END;
+    -- As on SQLite, the value is compared as text: every column as nvarchar(max) (xml and ntext can't be compared
+    -- otherwise), dates as yyyy-mm-dd hh:mi:ss and guids lowercase as FaxInfo_Count_GroupByColumn writes them, so a
+    -- value that isn't a date, guid or number matches nothing instead of failing the conversion.
+    SET @Column = CASE
+        WHEN @Type = N'datetime' THEN N'CONVERT(nvarchar(max), ' + QUOTENAME(@ColumnName) + N', 120)'
+        WHEN @Type = N'uniqueidentifier' THEN N'LOWER(CAST(' + QUOTENAME(@ColumnName) + N' AS nvarchar(max)))'
+        ELSE N'CAST(' + QUOTENAME(@ColumnName) + N' AS nvarchar(max))'
+    END;
     -- SQLite's IS / IS NOT: NULL matches NULL, and with @Not a NULL column differs from any value.
     SET @Sql = N'SELECT * FROM [dbo].' + QUOTENAME(@Table) + N' WHERE ' + QUOTENAME(@NodeColumn) + N' = @Node AND '
         + CASE WHEN @Not = 1 THEN N'NOT ' ELSE N'' END + N'EXISTS (SELECT ' + @Column + N' INTERSECT SELECT @ColumnValue);';
