@@ -1270,7 +1270,8 @@ CREATE PROCEDURE [dbo].[FaxInfo_List_ByColumnValue_String]
     @Direction varchar(max),
     @Node varchar(max),
     @ColumnName varchar(max),
-    @ColumnValue varchar(max),
+    -- A null columnValue reaches no parameter (SqlClient leaves it out): the default makes it NULL, as SQLite binds it.
+    @ColumnValue varchar(max) = NULL,
     @Not bit,
     -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
     -- caller in DalSql as the caller's.
