@@ -1190,21 +1190,8 @@ BEGIN
     DECLARE @Value nvarchar(max);
     DECLARE @Sql nvarchar(max);
     -- 'Out': outbound faxes of the node that created them; 'In': inbound faxes of the node that claimed them.
-    IF @Direction = 'Out'
-    BEGIN
-        SET @Table = N'FaxInfoOutbound';
-        SET @NodeColumn = N'CreationNode';
-    END
-    ELSE IF @Direction = 'In'
-    BEGIN
-        SET @Table = N'FaxInfoInbound';
-        SET @NodeColumn = N'NodeClaim';
-    END
-    ELSE
-    BEGIN
-        SET @Message = N'Unknown direction ' + ISNULL(CAST(@Direction AS nvarchar(100)), N'NULL') + N'.';
-        THROW 50000, @Message, 1;
-    END
+    SET @Table = CASE @Direction WHEN 'Out' THEN N'FaxInfoOutbound' ELSE N'FaxInfoInbound' END;
+    SET @NodeColumn = CASE @Direction WHEN 'Out' THEN N'CreationNode' ELSE N'NodeClaim' END;
     -- As on SQLite, only a column the table has is taken.
     SELECT @Type = TYPE_NAME([system_type_id]) FROM [sys].[columns] WHERE [object_id] = OBJECT_ID(N'[dbo].' + QUOTENAME(@Table)) AND [name] = @ColumnName;
     IF @Type IS NULL
@@ -1239,21 +1226,8 @@ BEGIN
     DECLARE @Message nvarchar(2048);
     DECLARE @Sql nvarchar(max);
     -- 'Out': outbound faxes of the node that created them; 'In': inbound faxes of the node that claimed them.
-    IF @Direction = 'Out'
-    BEGIN
-        SET @Table = N'FaxInfoOutbound';
-        SET @NodeColumn = N'CreationNode';
-    END
-    ELSE IF @Direction = 'In'
-    BEGIN
-        SET @Table = N'FaxInfoInbound';
-        SET @NodeColumn = N'NodeClaim';
-    END
-    ELSE
-    BEGIN
-        SET @Message = N'Unknown direction ' + ISNULL(CAST(@Direction AS nvarchar(100)), N'NULL') + N'.';
-        THROW 50000, @Message, 1;
-    END
+    SET @Table = CASE @Direction WHEN 'Out' THEN N'FaxInfoOutbound' ELSE N'FaxInfoInbound' END;
+    SET @NodeColumn = CASE @Direction WHEN 'Out' THEN N'CreationNode' ELSE N'NodeClaim' END;
     -- As on SQLite, only a column the table has is taken.
     IF NOT EXISTS (SELECT * FROM [sys].[columns] WHERE [object_id] = OBJECT_ID(N'[dbo].' + QUOTENAME(@Table)) AND [name] = @ColumnName)
     BEGIN
@@ -1286,21 +1260,8 @@ BEGIN
     DECLARE @Column nvarchar(max);
     DECLARE @Sql nvarchar(max);
     -- 'Out': outbound faxes of the node that created them; 'In': inbound faxes of the node that claimed them.
-    IF @Direction = 'Out'
-    BEGIN
-        SET @Table = N'FaxInfoOutbound';
-        SET @NodeColumn = N'CreationNode';
-    END
-    ELSE IF @Direction = 'In'
-    BEGIN
-        SET @Table = N'FaxInfoInbound';
-        SET @NodeColumn = N'NodeClaim';
-    END
-    ELSE
-    BEGIN
-        SET @Message = N'Unknown direction ' + ISNULL(CAST(@Direction AS nvarchar(100)), N'NULL') + N'.';
-        THROW 50000, @Message, 1;
-    END
+    SET @Table = CASE @Direction WHEN 'Out' THEN N'FaxInfoOutbound' ELSE N'FaxInfoInbound' END;
+    SET @NodeColumn = CASE @Direction WHEN 'Out' THEN N'CreationNode' ELSE N'NodeClaim' END;
     -- As on SQLite, only a column the table has is taken.
     SELECT @Type = TYPE_NAME([system_type_id]) FROM [sys].[columns] WHERE [object_id] = OBJECT_ID(N'[dbo].' + QUOTENAME(@Table)) AND [name] = @ColumnName;
     IF @Type IS NULL
