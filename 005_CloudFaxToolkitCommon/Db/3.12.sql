@@ -78,7 +78,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[CftLoginInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @UserId varchar(50) = NULL,
     @Password varchar(50) = NULL,
@@ -105,7 +105,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[CftLoginUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @UserId varchar(50) = NULL,
     @Password varchar(50) = NULL,
@@ -166,23 +166,6 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[CftLoginGetAll]
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Id uniqueidentifier = NULL,
-    @UserId varchar(50) = NULL,
-    @Password varchar(50) = NULL,
-    @LastName varchar(50) = NULL,
-    @FirstName varchar(50) = NULL,
-    @Email varchar(50) = NULL,
-    @Upn varchar(50) = NULL,
-    @Sid varchar(50) = NULL,
-    @CloudNameId varchar(50) = NULL,
-    @CreatedBy varchar(50) = NULL,
-    @LastUpdatedBy varchar(50) = NULL,
-    @CreatedUtc datetime = NULL,
-    @LastUpdatedUtc datetime = NULL,
-    @IsCreatedFromSync bit = NULL,
-    @ADSyncKey varchar(50) = NULL
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -193,7 +176,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFileInfoInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @OriginalFullPath varchar(255) = NULL,
     @DropDirectoryPath varchar(255) = NULL,
@@ -215,7 +198,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFileInfoUpdateByID]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @OriginalFullPath varchar(255) = NULL,
     @DropDirectoryPath varchar(255) = NULL,
@@ -255,7 +238,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFileInfoClaim]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @OriginalFullPath varchar(255) = NULL,
     @DropDirectoryPath varchar(255) = NULL,
@@ -330,18 +313,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFileInfoGetTopByNodeClaimUtc]
-    @NodeClaimedUtc datetime,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Id uniqueidentifier = NULL,
-    @OriginalFullPath varchar(255) = NULL,
-    @DropDirectoryPath varchar(255) = NULL,
-    @NodeClaim varchar(50) = NULL,
-    @ParseFileType int = NULL,
-    @ParseProcessStatus int = NULL,
-    @ParseInfoStr varchar(max) = NULL,
-    @CurrentFullPath varchar(255) = NULL,
-    @SourceFolderConfigId uniqueidentifier = NULL
+    @NodeClaimedUtc datetime
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -378,7 +350,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoOutboundInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxId uniqueidentifier = NULL,
     @TermNumber varchar(50) = NULL,
     @OrigNumber varchar(50) = NULL,
@@ -494,7 +466,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoOutboundClaim]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxId uniqueidentifier = NULL,
     @TermNumber varchar(50) = NULL,
     @OrigNumber varchar(50) = NULL,
@@ -613,7 +585,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoOutboundUpdateByFaxId]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxId uniqueidentifier = NULL,
     @TermNumber varchar(50) = NULL,
     @OrigNumber varchar(50) = NULL,
@@ -876,37 +848,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoOutboundGetTopSyncedByCreatedUtc]
-    @CreatedUtc datetime,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @FaxId uniqueidentifier = NULL,
-    @TermNumber varchar(50) = NULL,
-    @OrigNumber varchar(50) = NULL,
-    @OrigCsid varchar(50) = NULL,
-    @TermCsid varchar(50) = NULL,
-    @Header varchar(255) = NULL,
-    @JobName varchar(50) = NULL,
-    @BillingCode varchar(50) = NULL,
-    @FeedbackEmail varchar(50) = NULL,
-    @CallBackUrl varchar(50) = NULL,
-    @WfProductId uniqueidentifier = NULL,
-    @WfUserId uniqueidentifier = NULL,
-    @FromName varchar(255) = NULL,
-    @ToName varchar(255) = NULL,
-    @UseCoversheet bit = NULL,
-    @UseWFDefaultCoversheet bit = NULL,
-    @WfCoversheetId uniqueidentifier = NULL,
-    @CoversheetTo varchar(50) = NULL,
-    @CoversheetToCompany varchar(50) = NULL,
-    @CoversheetToFax varchar(50) = NULL,
-    @CoversheetToPhone varchar(50) = NULL,
-    @CoversheetFrom varchar(50) = NULL,
-    @CoversheetFromCompany varchar(50) = NULL,
-    @CoversheetFromFax varchar(50) = NULL,
-    @CoversheetFromPhone varchar(50) = NULL,
-    @CoversheetMessage varchar(max) = NULL,
-    @CoversheetMergeFirstFile bit = NULL,
-    @AttachmentPaths xml = NULL
+    @CreatedUtc datetime
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -915,7 +857,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoInboundClaim]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @WfApiId uniqueidentifier = NULL,
     @TermNumber varchar(50) = NULL,
     @WfProductId uniqueidentifier = NULL,
@@ -952,7 +894,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoInboundUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @WfApiId uniqueidentifier = NULL,
     @TermNumber varchar(50) = NULL,
     @WfProductId uniqueidentifier = NULL,
@@ -1032,35 +974,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxInfoInboundGetUncreatedActionsByNode]
-    @nodeName varchar(50),
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @WfApiId uniqueidentifier = NULL,
-    @TermNumber varchar(50) = NULL,
-    @WfProductId uniqueidentifier = NULL,
-    @OrigNumber varchar(50) = NULL,
-    @OrigCsid varchar(50) = NULL,
-    @TermCsid varchar(50) = NULL,
-    @TxTotalPages int = NULL,
-    @TxReceivedUtc datetime = NULL,
-    @TxResultStatus int = NULL,
-    @NodeClaim varchar(50) = NULL,
-    @NodeClaimUtc datetime = NULL,
-    @ImagePathTiff varchar(255) = NULL,
-    @ImagePathPdf varchar(255) = NULL,
-    @ImageDownloadStatus int = NULL,
-    @ImageDownloadInfoStr varchar(255) = NULL,
-    @ActionsCreatedStatus int = NULL,
-    @Custom1 varchar(255) = NULL,
-    @Custom2 varchar(255) = NULL,
-    @Custom3 varchar(255) = NULL,
-    @Custom4 varchar(255) = NULL,
-    @Custom5 varchar(255) = NULL,
-    @Custom6 varchar(255) = NULL,
-    @Custom7 varchar(255) = NULL,
-    @Custom8 varchar(255) = NULL,
-    @Custom9 varchar(255) = NULL,
-    @Custom10 varchar(255) = NULL
+    @nodeName varchar(50)
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -1069,7 +983,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InboundActionInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxInfoInboundId uniqueidentifier = NULL,
     @InboundActionConfigId uniqueidentifier = NULL,
     @NodeClaim varchar(50) = NULL,
@@ -1084,7 +998,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InboundActionUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxInfoInboundId uniqueidentifier = NULL,
     @InboundActionConfigId uniqueidentifier = NULL,
     @NodeClaim varchar(50) = NULL,
@@ -1128,13 +1042,7 @@ GO
 
 CREATE PROCEDURE [dbo].[InboundActionGet]
     @faxInfoInboundId uniqueidentifier,
-    @inboundActionConfigId uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @NodeClaim varchar(50) = NULL,
-    @NodeClaimUtc datetime = NULL,
-    @Status int = NULL,
-    @ProcessInfoStr varchar(255) = NULL
+    @inboundActionConfigId uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -1143,7 +1051,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[OutboundActionInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxInfoOutboundId uniqueidentifier = NULL,
     @OutboundActionConfigId uniqueidentifier = NULL,
     @NodeClaim varchar(50) = NULL,
@@ -1246,10 +1154,7 @@ CREATE PROCEDURE [dbo].[FaxInfo_List_ByColumnValue_String]
     @ColumnName varchar(max),
     -- A null columnValue reaches no parameter (SqlClient leaves it out): the default makes it NULL, as SQLite binds it.
     @ColumnValue varchar(max) = NULL,
-    @Not bit,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @NodeName varchar(255) = NULL
+    @Not bit
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -1285,7 +1190,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InboundActionConfigInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @FaxNumber varchar(50) = NULL,
     @ActionType int = NULL,
@@ -1306,7 +1211,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InboundActionConfigUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @FaxNumber varchar(50) = NULL,
     @ActionType int = NULL,
@@ -1377,24 +1282,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[InboundActionConfigDelete]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @FaxNumber varchar(50) = NULL,
-    @ActionType int = NULL,
-    @ActionFileType int = NULL,
-    @ActionInfo varchar(255) = NULL,
-    @CreateMetaDataFile bit = NULL,
-    @MetaDataTemplatePath varchar(255) = NULL,
-    @ProcessOnFaxTxError bit = NULL,
-    @Enabled bit = NULL,
-    @CustomFileNameAppend varchar(255) = NULL,
-    @StartUtc datetime = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [FaxNumber], [ActionType], [ActionFileType], [ActionInfo], [CreateMetaDataFile], [MetaDataTemplatePath],
-    -- [ProcessOnFaxTxError], [Enabled], [CustomFileNameAppend], [StartUtc].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[InboundActionConfig] WHERE [Id] = @Id;
 END
@@ -1434,7 +1324,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[OutboundActionConfigInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @SourceId uniqueidentifier = NULL,
     @Enabled bit = NULL,
@@ -1464,7 +1354,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[OutboundActionConfigUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @SourceId uniqueidentifier = NULL,
     @Enabled bit = NULL,
@@ -1514,28 +1404,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[OutboundActionConfigDelete]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @SourceId uniqueidentifier = NULL,
-    @Enabled bit = NULL,
-    @PrintToSourceMfp bit = NULL,
-    @UseResultMetaData bit = NULL,
-    @UseFaxImage bit = NULL,
-    @ActionInfo varchar(max) = NULL,
-    @ResultMetaDataFileName varchar(255) = NULL,
-    @ResultMetaDataFileExt varchar(10) = NULL,
-    @ResultMetaDataSuccessTemplate varchar(255) = NULL,
-    @ResultMetaDataFailureTemplate varchar(255) = NULL,
-    @FaxImageFileName varchar(255) = NULL,
-    @SourceType int = NULL,
-    @ActionType int = NULL,
-    @ResultMetaDataFileNameFormat int = NULL,
-    @FaxImageFileNameFormat int = NULL,
-    @FaxImageFileType int = NULL,
-    @StartUtc datetime = NULL,
-    @PrintPartialImage bit = NULL,
-    @PartialPrintPageCount int = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -1555,7 +1424,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[OutboundActionUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @FaxInfoOutboundId uniqueidentifier = NULL,
     @OutboundActionConfigId uniqueidentifier = NULL,
     @NodeClaim varchar(50) = NULL,
@@ -1577,17 +1446,9 @@ GO
 
 CREATE PROCEDURE [dbo].[OutboundActionDelete]
     @FaxInfoOutboundId uniqueidentifier,
-    @OutboundActionConfigId uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @NodeClaim varchar(50) = NULL,
-    @NodeClaimUtc datetime = NULL,
-    @Status int = NULL,
-    @ProcessInfoStr varchar(255) = NULL
+    @OutboundActionConfigId uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [NodeClaim], [NodeClaimUtc], [Status], [ProcessInfoStr].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[OutboundAction]
     WHERE [FaxInfoOutboundId] = @FaxInfoOutboundId
@@ -1596,7 +1457,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[faxConfigOutboundInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Description varchar(255) = NULL,
     @WfUserId uniqueidentifier = NULL,
@@ -1629,7 +1490,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[faxConfigOutboundUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Description varchar(255) = NULL,
     @WfUserId uniqueidentifier = NULL,
@@ -1714,7 +1575,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[faxConfigOutboundMappingInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @MappingValue varchar(255) = NULL,
     @FaxConfigOutboundId uniqueidentifier = NULL
 AS
@@ -1726,7 +1587,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[faxConfigOutboundMappingUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @MappingValue varchar(255) = NULL,
     @FaxConfigOutboundId uniqueidentifier = NULL
 AS
@@ -1761,14 +1622,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxConfigOutboundMappingDeleteByMappingValue]
-    @MappingValue varchar(255),
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @FaxConfigOutboundId uniqueidentifier = NULL
+    @MappingValue varchar(255)
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [FaxConfigOutboundId].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[FaxConfigOutboundMapping] WHERE [MappingValue] = @MappingValue;
 END
@@ -1795,7 +1651,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFolderConfigInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Description varchar(255) = NULL,
     @Enabled bit = NULL,
@@ -1846,7 +1702,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DropFolderConfigUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Description varchar(255) = NULL,
     @Enabled bit = NULL,
@@ -1941,14 +1797,6 @@ CREATE PROCEDURE [dbo].[DropFolderConfigDeleteById]
     @Id uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [Description], [Enabled], [ProcessorType], [GetResult], [CreateNotificationFile], [ExecuteString],
-    -- [FilePattern], [ClaimSleepMSecs], [CoversheetSourceType], [CoversheetParamSourceType], [ProductSourceType],
-    -- [FaxParamSourceType], [WfUserSourceType], [ProductConfigMapField], [LoginConfigMapField], [FaxConfigId],
-    -- [NotificationSuccessTemplatePath], [NotificationFailureTemplatePath], [PrintResult], [PrintResultToSourceMfp],
-    -- [PrintResultTemplate], [PrintResultDefaultPrinter], [DropFolderFullPath], [DropFolderPurgeActive],
-    -- [DropFolderPurgeFileAgeSecs], [TempFolderFullPath], [TempFolderPurgeActive], [TempFolderPurgeFileAgeSecs],
-    -- [SuccessFolderFullPath], [SuccessFolderPurgeActive].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[DropFolderConfig] WHERE [Id] = @Id;
 END
@@ -1974,7 +1822,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ParseParameterMappingInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @DropFolderConfigId uniqueidentifier = NULL,
     @PrireniaParameter varchar(255) = NULL,
     @ParseParameter varchar(255) = NULL
@@ -1987,7 +1835,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ParseParameterMappingUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @DropFolderConfigId uniqueidentifier = NULL,
     @PrireniaParameter varchar(255) = NULL,
     @ParseParameter varchar(255) = NULL
@@ -2076,7 +1924,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProcessUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Arguments xml = NULL,
     @ProcessType int = NULL,
@@ -2097,7 +1945,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProcessInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Arguments xml = NULL,
     @ProcessType int = NULL,
@@ -2116,22 +1964,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProcessDelete]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Arguments xml = NULL,
-    @ProcessType int = NULL,
-    @IntervalSecs int = NULL,
-    @NextStartUtc datetime = NULL,
-    @LastCompletedUtc datetime = NULL,
-    @NodeClaim varchar(50) = NULL,
-    @Status int = NULL,
-    @StatusInfo varchar(255) = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [Arguments], [ProcessType], [IntervalSecs], [NextStartUtc], [LastCompletedUtc], [NodeClaim], [Status],
-    -- [StatusInfo].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[Process] WHERE [Id] = @Id;
 END
@@ -2147,7 +1982,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ConfigXmlInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @ConfigXml xml = NULL,
     @ConfigType int = NULL
 AS
@@ -2158,7 +1993,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ConfigXmlUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @ConfigXml xml = NULL,
     @ConfigType int = NULL
 AS
@@ -2169,10 +2004,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ConfigXmlDelete]
-    @ConfigType int,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @ConfigXml xml = NULL
+    @ConfigType int
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -2181,7 +2013,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LeaseInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Type int = NULL,
     @NodeClaim varchar(255) = NULL,
@@ -2197,7 +2029,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LeaseUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Type int = NULL,
     @NodeClaim varchar(255) = NULL,
@@ -2242,14 +2074,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LeaseGetById]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Type int = NULL,
-    @NodeClaim varchar(255) = NULL,
-    @LeaseInfo varchar(255) = NULL,
-    @StartUtc datetime = NULL,
-    @ExpireUtc datetime = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -2258,7 +2083,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[MonitoringResultInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @MonitoringType int = NULL,
     @Description varchar(255) = NULL,
@@ -2272,7 +2097,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[MonitoringResultUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @MonitoringType int = NULL,
     @Description varchar(255) = NULL,
@@ -2313,12 +2138,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[MonitoringResultGet]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @MonitoringType int = NULL,
-    @Description varchar(255) = NULL,
-    @MonitoringResultInfo varchar(max) = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -2327,7 +2147,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ContactCacheInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Title varchar(255) = NULL,
     @FirstName varchar(255) = NULL,
@@ -2349,7 +2169,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ContactCacheUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Title varchar(255) = NULL,
     @FirstName varchar(255) = NULL,
@@ -2413,20 +2233,6 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ContactGetAll]
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Id uniqueidentifier = NULL,
-    @Title varchar(255) = NULL,
-    @FirstName varchar(255) = NULL,
-    @LastName varchar(255) = NULL,
-    @CompanyName varchar(255) = NULL,
-    @Email varchar(255) = NULL,
-    @FaxNumber varchar(255) = NULL,
-    @MobileNumber varchar(255) = NULL,
-    @PhoneNumber varchar(255) = NULL,
-    @Type int = NULL,
-    @OwnerId uniqueidentifier = NULL,
-    @OwnerDisplayName varchar(255) = NULL
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -2455,7 +2261,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProductCacheInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Name varchar(255) = NULL,
     @InboundNumber varchar(50) = NULL,
@@ -2474,7 +2280,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[ProductCacheUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Name varchar(255) = NULL,
     @InboundNumber varchar(50) = NULL,
@@ -2539,7 +2345,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LoginInfoCacheInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @PrimaryAccountId uniqueidentifier = NULL,
     @DefaultProductId uniqueidentifier = NULL,
@@ -2561,7 +2367,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LoginInfoCacheUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @PrimaryAccountId uniqueidentifier = NULL,
     @DefaultProductId uniqueidentifier = NULL,
@@ -2594,25 +2400,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LoginInfoCacheDeleteById]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @PrimaryAccountId uniqueidentifier = NULL,
-    @DefaultProductId uniqueidentifier = NULL,
-    @NameId varchar(255) = NULL,
-    @UserName varchar(255) = NULL,
-    @IdentityName varchar(255) = NULL,
-    @Acls xml = NULL,
-    @EmrUserId varchar(255) = NULL,
-    @EmrGroupId varchar(255) = NULL,
-    @DefaultCoverPageId uniqueidentifier = NULL,
-    @ContactEmail varchar(255) = NULL,
-    @ADSyncKey varchar(50) = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [PrimaryAccountId], [DefaultProductId], [NameId], [UserName], [IdentityName], [Acls], [EmrUserId],
-    -- [EmrGroupId].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[LoginInfoCache] WHERE [Id] = @Id;
 END
@@ -2636,7 +2426,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxCoverPageCacheInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Name varchar(255) = NULL,
     @Desc varchar(255) = NULL,
@@ -2652,7 +2442,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxCoverPageCacheUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Name varchar(255) = NULL,
     @Desc varchar(255) = NULL,
@@ -2673,18 +2463,9 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[FaxCoverPageCacheDeleteById]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @Name varchar(255) = NULL,
-    @Desc varchar(255) = NULL,
-    @RefEntityType int = NULL,
-    @RefEntityId uniqueidentifier = NULL,
-    @HtmlContent varchar(max) = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
-    -- Returns no row: sqlcheck counts the columns of the reader helper that follows the caller in DalSql as read
-    -- here: [Name], [Desc], [RefEntityType], [RefEntityId], [HtmlContent].
     SET NOCOUNT ON;
     DELETE FROM [dbo].[FaxCoverPageCache] WHERE [Id] = @Id;
 END
@@ -2728,7 +2509,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[DeviceUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Name varchar(255) = NULL,
     @Ip varchar(255) = NULL,
@@ -2761,7 +2542,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[AlertInsert]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @CreatedUtc datetime = NULL,
     @NodeName varchar(255) = NULL,
@@ -2776,7 +2557,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[AlertUpdate]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @CreatedUtc datetime = NULL,
     @NodeName varchar(255) = NULL,
@@ -2804,13 +2585,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[AlertGet]
-    @Id uniqueidentifier,
-    -- Unused, never sent: declared because sqlcheck counts the parameters added in the code that follows the
-    -- caller in DalSql as the caller's.
-    @CreatedUtc datetime = NULL,
-    @NodeName varchar(255) = NULL,
-    @Controller varchar(50) = NULL,
-    @Message varchar(max) = NULL
+    @Id uniqueidentifier
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -2819,7 +2594,7 @@ END
 GO
 
 CREATE PROCEDURE [dbo].[LeaseClaim]
-    -- The caller sends these through its parameter helper, which sqlcheck does not follow: hence the NULL defaults.
+    -- A helper can set a parameter's value to a null string (e.g. ParseInfoStr in DalSql.cs's DropFileInfo helper): SqlClient then sends no parameter at all, and the default makes it NULL, as SQLite binds it.
     @Id uniqueidentifier = NULL,
     @Type int = NULL,
     @NodeClaim varchar(255) = NULL,
