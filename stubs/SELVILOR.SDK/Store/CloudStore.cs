@@ -140,16 +140,22 @@ namespace SELVILOR.SDK.Store
 
         /// <summary>
         /// Fills in what a fax placed in the file may leave out: the call that brought an inbound
-        /// fax in (on its fax line's number), when each call ended (when the fax was made), and
+        /// fax in and the number it dialled (its fax line's), when each call ended (when the fax was made), and
         /// the format of each document (from its content).
         /// </summary>
         private void CompleteFax(StoredFax fax)
         {
             Product product = Products.FirstOrDefault(i => i.Id == fax.ProductId);
-            if (fax.Calls.Count == 0 && fax.Direction == Direction.Inbound && product != null)
+            if (fax.Direction == Direction.Inbound && product != null)
             {
-                fax.Calls.Add(new FaxCallInfo() { CallResult = CallResult.Success, TermNumber = product.InboundNumber, TermCSID = product.InboundCSID });
-                _completed = true;
+                if (fax.Calls.Count == 0)
+                    fax.Calls.Add(new FaxCallInfo() { CallResult = CallResult.Success });
+                foreach (FaxCallInfo call in fax.Calls.Where(i => i.TermNumber == null))
+                {
+                    call.TermNumber = product.InboundNumber;
+                    call.TermCSID = call.TermCSID ?? product.InboundCSID;
+                    _completed = true;
+                }
             }
             foreach (FaxCallInfo call in fax.Calls.Where(i => !i.CompletedUTC.HasValue))
             {
