@@ -4,9 +4,9 @@ using System.Windows.Forms;
 namespace CloudFaxToolkit.Setup
 {
     /// <summary>
-    /// Removes the install's Windows service (sc.exe delete). The service is the one discovery
-    /// matched to the install, else the name the install step gives. Shown when the install holds
-    /// the service.
+    /// Removes the install's Windows service (sc.exe delete): the one discovery matched to the
+    /// install's Service folder. Shown when the install holds the service and one was matched; a
+    /// service of the same name that runs another install's folder is left alone.
     /// </summary>
     public partial class ctrl_ServiceUnInstall : UserControl, ISetupCtrl
     {
@@ -28,7 +28,7 @@ namespace CloudFaxToolkit.Setup
         }
 
         public bool InitCalled { get { return _initCalled; } }
-        public bool CanLoad { get { return SetupInfo.ServerInstall; } }
+        public bool CanLoad { get { return SetupInfo.ServerInstall && !string.IsNullOrEmpty(SetupInfo.WindowsServiceName); } }
         public bool BtnNextVisible { get { return true; } }
         /// <summary>
         /// Next follows an attempt, whatever its result; the log tells what happened.
@@ -42,8 +42,7 @@ namespace CloudFaxToolkit.Setup
 
         private void cmdStart_Click(object sender, EventArgs e)
         {
-            string serviceName = string.IsNullOrEmpty(SetupInfo.WindowsServiceName)
-                ? SetupInfo.CFT_SERVICE_BASE_NAME : SetupInfo.WindowsServiceName;
+            string serviceName = SetupInfo.WindowsServiceName;
 
             txtStatus.Text = string.Empty;
             Log("Removing service '" + serviceName + "'.");

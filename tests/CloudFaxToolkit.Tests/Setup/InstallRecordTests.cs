@@ -61,6 +61,9 @@ namespace CloudFaxToolkit.Tests.Setup
             Assert.Equal(DbInstallType.File, SetupInfo.DbInstallType);
             Assert.Equal("node-record", SetupInfo.NodeName);
             Assert.True(SetupInfo.ClientInstall && SetupInfo.ServerInstall);
+            // No service runs this install's Service folder, so the removal step, which would take
+            // another install's service of the same name, is left out.
+            Assert.False(new ctrl_ServiceUnInstall().CanLoad);
 
             SetupInfo.WizardType = WizardType.UnInstall;
             var cleanup = new ctrl_UninstallCleanup();
