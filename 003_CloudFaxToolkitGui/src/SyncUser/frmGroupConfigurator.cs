@@ -12,11 +12,13 @@ namespace CloudFaxToolkit.Gui.SyncUser
     /// <summary>
     /// Adds or edits one AD group of the user sync: the group, and the ACL its members get on the
     /// account or on one fax line, with the role and whether they sign on through SSO. Group is
-    /// set only when the dialog is closed with Save.
+    /// set only when the dialog is closed with Save; a group being edited also takes the new
+    /// entity and AD state there, as the list that shows it keeps its own object.
     /// </summary>
     public partial class frmGroupConfigurator : Form
     {
         public GuiGroup Group { get; private set; }
+        private GuiGroup _editedGroup;
 
         public frmGroupConfigurator()
         {
@@ -37,6 +39,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
         /// </summary>
         public void Init(UserSyncModuleConfig userSyncModuleConfig, GuiGroup group)
         {
+            _editedGroup = group;
             AclGroupConfig settings = group?.GroupSettings ?? new AclGroupConfig(string.Empty, new LoginACL { ACLType = ACLType.Product, UserRoleLevel = UserRoleLevel.SendOnly });
 
             txtDomainName.Text = settings.DomainName;
@@ -82,6 +85,11 @@ namespace CloudFaxToolkit.Gui.SyncUser
             Group = aclType == ACLType.Product
                 ? new GuiGroup(settings, product, inActiveDirectory)
                 : new GuiGroup(settings, AppConfig.Account, inActiveDirectory);
+            if (_editedGroup != null)
+            {
+                _editedGroup.Entity = Group.Entity;
+                _editedGroup.InActiveDirectory = inActiveDirectory;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -55,15 +55,25 @@ namespace CloudFaxToolkit.Tests.Gui
         });
 
         [Fact]
-        public void UserSync_SavesTheGroupAddedAndTheModuleSettings()
+        public void UserSync_SavesTheGroupAddedAndEditedAndTheModuleSettings()
         {
             GuiApp.Start();
             var frm = new frmUserSync();
+            GuiApp.Answer(() => frm.Show());
             var groups = GuiApp.Get<ctrlGroupListView>(frm, "ctrlGroupListView");
             PumpUntil(() => !groups.IsBackgroundBusy);
 
             GuiApp.Answer(() => GuiApp.Click(groups, "btnAddGroup_Click"), DialogResult.OK, GroupOnMainFaxLine<frmGroupConfigurator>(form =>
                 GuiApp.Get<CheckBox>(form, "chkSSOEnabled").Checked = true));
+            var olv = GuiApp.Get<BrightIdeasSoftware.ObjectListView>(groups, "olvGroupList");
+            olv.SelectedObject = olv.Objects.Cast<object>().Single();
+            GuiApp.Answer(() => GuiApp.Click(groups, "btnEdit_Click"), DialogResult.OK, (typeof(frmGroupConfigurator), form =>
+            {
+                var products = GuiApp.Get<ComboBox>(form, "cmbProduct");
+                products.SelectedItem = products.Items.Cast<object>().Single(i => i.ToString() == "Billing fax line");
+                GuiApp.Click(form, "btnSave_Click");
+            }));
+            Assert.Equal("Billing fax line", ((GuiGroup)olv.Objects.Cast<object>().Single()).EntityName);
             var settings = GuiApp.Get<ctrlUserSyncModuleSettings>(frm, "ctrlUserSyncModuleSettings");
             GuiApp.Get<TextBox>(settings, "txtIdentityName").Text = "corp-sso";
             GuiApp.Get<TextBox>(settings, "txtExemptionUserNames").Lines = new[] { "svc-fax", "" };
@@ -74,11 +84,12 @@ namespace CloudFaxToolkit.Tests.Gui
             AclGroupConfig group = stored.Groups.Single();
             Assert.Equal("Fax Users", group.GroupName);
             Assert.Equal(ACLType.Product, group.LoginACL.ACLType);
-            Assert.Equal(TestStore.MainFaxLine, group.LoginACL.EntityId);
+            Assert.Equal(CloudFaxToolkit.Tests.ActiveDirectory.AdTestDomain.BillingFaxLine, group.LoginACL.EntityId);
             Assert.True(group.SSOEnabled);
             Assert.Equal("corp-sso", stored.IdentityName);
             Assert.Equal(new[] { "svc-fax" }, stored.ExemptionUserNames);
-            Assert.True(((GuiGroup)GuiApp.Get<BrightIdeasSoftware.ObjectListView>(groups, "olvGroupList").Objects.Cast<object>().Single()).InActiveDirectory);
+            Assert.True(((GuiGroup)olv.Objects.Cast<object>().Single()).InActiveDirectory);
+            frm.Close();
         }
 
         [Fact]
