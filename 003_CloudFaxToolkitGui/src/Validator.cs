@@ -13,6 +13,7 @@ namespace CloudFaxToolkit.Gui
     public class Validator : IDisposable
     {
         private readonly List<ValidatedControl> _controls;
+        private bool _enabled = true;
 
         public Validator(params Control[] controls)
             : this(controls.ToList())
@@ -22,6 +23,9 @@ namespace CloudFaxToolkit.Gui
         public Validator(List<Control> controls, string message = "This field is required.", bool addValidationEventHandler = true)
         {
             _controls = controls.Select(i => new ValidatedControl(i, message, addValidationEventHandler)).ToList();
+            // Each control's check follows the control's Enabled; while the validator is off, a
+            // control enabled again stays unchecked.
+            _controls.ForEach(i => i.Control.EnabledChanged += (s, e) => { if (!_enabled) i.Enabled = false; });
         }
 
         public Validator WithErrorsCapturing(bool capture)
@@ -43,7 +47,7 @@ namespace CloudFaxToolkit.Gui
         /// </summary>
         public bool Enabled
         {
-            set { _controls.ForEach(i => i.Enabled = value); }
+            set { _enabled = value; _controls.ForEach(i => i.Enabled = value); }
         }
 
         /// <summary>

@@ -80,6 +80,23 @@ namespace CloudFaxToolkit.Tests.Gui
             Assert.Equal("attach", mappings.Single(i => i.PrireniaParameter == "AttachmentPath").ParseParameter);
         }
 
+        /// <summary>
+        /// A disabled drop folder saves with its required fields empty, also where a field is
+        /// enabled after the folder was disabled.
+        /// </summary>
+        [Fact]
+        public void DropFolderDialog_ADisabledFolderSkipsTheRequiredFields()
+        {
+            GuiApp.Start();
+            var frm = new frmDropFolderConfig(Guid.Empty);
+            GuiApp.Answer(() => frm.Show());
+            Control<CheckBox>(frm, "chkEnabled").Checked = false;
+            Control<ComboBox>(frm, "cmbProcessorType").SelectedItem = ProcessorType.ExecuteFileProcessor;
+
+            Assert.DoesNotContain("Complete all required fields", GuiApp.Answer(() => GuiApp.Click(frm, "btnSave_Click")));
+            frm.Close();
+        }
+
         [Fact]
         public void FaxConfigurations_FilterByDescription()
         {
