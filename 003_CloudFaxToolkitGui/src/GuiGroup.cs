@@ -35,7 +35,7 @@ namespace CloudFaxToolkit.Gui
         }
 
         /// <summary>
-        /// Empty when settings or entity are missing, or when the ACL type is neither Login nor
+        /// Empty when settings or entity are missing, or when the ACL type is neither Account nor
         /// Product. The cast assumes that Entity's type matches the ACL type.
         /// </summary>
         public string EntityName
@@ -46,7 +46,7 @@ namespace CloudFaxToolkit.Gui
                 {
                     switch (this.GroupSettings.LoginACL.ACLType)
                     {
-                        case ACLType.Login:
+                        case ACLType.Account:
                             return ((AccountInfo)Entity).AccountName;
                         case ACLType.Product:
                             return ((Product)Entity).Name;

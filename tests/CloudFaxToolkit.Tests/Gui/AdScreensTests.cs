@@ -69,11 +69,11 @@ namespace CloudFaxToolkit.Tests.Gui
             olv.SelectedObject = olv.Objects.Cast<object>().Single();
             GuiApp.Answer(() => GuiApp.Click(groups, "btnEdit_Click"), DialogResult.OK, (typeof(frmGroupConfigurator), form =>
             {
-                var products = GuiApp.Get<ComboBox>(form, "cmbProduct");
-                products.SelectedItem = products.Items.Cast<object>().Single(i => i.ToString() == "Billing fax line");
+                var aclTypes = GuiApp.Get<ComboBox>(form, "cmbAclType");
+                aclTypes.SelectedItem = aclTypes.Items.Cast<object>().Single(i => i.ToString() == "Account");
                 GuiApp.Click(form, "btnSave_Click");
             }));
-            Assert.Equal("Billing fax line", ((GuiGroup)olv.Objects.Cast<object>().Single()).EntityName);
+            Assert.Equal("Stand-in Account", ((GuiGroup)olv.Objects.Cast<object>().Single()).EntityName);
             var settings = GuiApp.Get<ctrlUserSyncModuleSettings>(frm, "ctrlUserSyncModuleSettings");
             GuiApp.Get<TextBox>(settings, "txtIdentityName").Text = "corp-sso";
             GuiApp.Get<TextBox>(settings, "txtExemptionUserNames").Lines = new[] { "svc-fax", "" };
@@ -83,8 +83,8 @@ namespace CloudFaxToolkit.Tests.Gui
             UserSyncModuleConfig stored = DalController.UserSyncModuleConfigGet();
             AclGroupConfig group = stored.Groups.Single();
             Assert.Equal("Fax Users", group.GroupName);
-            Assert.Equal(ACLType.Product, group.LoginACL.ACLType);
-            Assert.Equal(CloudFaxToolkit.Tests.ActiveDirectory.AdTestDomain.BillingFaxLine, group.LoginACL.EntityId);
+            Assert.Equal(ACLType.Account, group.LoginACL.ACLType);
+            Assert.Equal(CloudFaxToolkit.Tests.ActiveDirectory.AdTestDomain.Account, group.LoginACL.EntityId);
             Assert.True(group.SSOEnabled);
             Assert.Equal("corp-sso", stored.IdentityName);
             Assert.Equal(new[] { "svc-fax" }, stored.ExemptionUserNames);
