@@ -33,13 +33,18 @@ namespace CloudFaxToolkit.SDK.Models
     /// <summary>
     /// What an ACL or a cover page belongs to: one fax line (CftDomain) or everyone (CftGlobal).
     /// The values and the stored XML names are those of the cloud's ACL types that the service writes
-    /// into the cache tables: a fax line is a Product, everyone is the Account.
+    /// into the cache tables: a fax line is a Product, everyone is the Account. A login's cached ACLs
+    /// hold the other types too, which grant no fax line.
     /// </summary>
     public enum ACLType
     {
+        Login = 0,
         [System.Xml.Serialization.XmlEnum("Product")]
         CftDomain = 1,
         [System.Xml.Serialization.XmlEnum("Account")]
-        CftGlobal = 2
+        CftGlobal = 2,
+        Admin = 3,
+        APPLICATION = 4,
+        Basic = 5
     }
 }
