@@ -47,7 +47,8 @@ namespace SELVILOR.SDK.Common
                 .Where(folder => !string.IsNullOrWhiteSpace(folder))
                 .Select(folder => SanitizeWindowsFileName(folder, "folder"));
 
-            return root + string.Join(Path.DirectorySeparatorChar.ToString(), folders);
+            // Combine puts a separator after a root that lacks one (a share's \\server\share).
+            return Path.Combine(root, string.Join(Path.DirectorySeparatorChar.ToString(), folders));
         }
     }
 }
