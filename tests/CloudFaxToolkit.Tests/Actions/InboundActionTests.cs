@@ -49,7 +49,9 @@ namespace CloudFaxToolkit.Tests.Actions
                 InboundActionController.Init(ApplicationMode.CFT);
                 try
                 {
-                    CloudApiTests.WaitFor(() => DalController.InboundActionGetIncomplete(), l => l.Count == 0 && DalController.InboundActionGet(earlier.WfApiId, later.Id) != null, 40);
+                    // Each fax's creation status is stored after its actions, which may be done by then.
+                    CloudApiTests.WaitFor(() => DalController.InboundActionGetIncomplete(), l => l.Count == 0 && DalController.InboundActionGet(earlier.WfApiId, later.Id) != null
+                        && new[] { fax, earlier, unmatched }.All(f => DalController.FaxInfoInboundGetById(f.WfApiId).ActionsCreatedStatus != ProcessStatus.Incomplete), 40);
                 }
                 finally
                 {
