@@ -102,12 +102,12 @@ namespace CloudFaxToolkit.WebApi.Common
 			string ret = "<WfT><Msg>{0}</Msg><Sev>{1}</Sev><HN>{2}</HN><PN>{3}</PN><MN>{4}</MN><U>{5}</U></WfT>";
 			ret = string.Format(
 				ret,
-				Message,
+				System.Security.SecurityElement.Escape(Message),
 				this.Severity.ToString(),
-				this.MachineName,
-				this.ProcessName,
-				this.ModuleName,
-				this.UserName
+				System.Security.SecurityElement.Escape(this.MachineName),
+				System.Security.SecurityElement.Escape(this.ProcessName),
+				System.Security.SecurityElement.Escape(this.ModuleName),
+				System.Security.SecurityElement.Escape(this.UserName)
 			);
 			return ret;
 		}
