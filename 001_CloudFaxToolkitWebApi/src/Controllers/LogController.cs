@@ -59,12 +59,12 @@ namespace CloudFaxToolkit.WebApi.Controllers
 
         public static void WriteLine(String message, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Verbose)
         {
-            WriteLine(message, "", "", LogSeverity.Warning, LogVerbocity.Quiet);
+            WriteLine(message, "", "", severity, verbocity);
         }
 
         public static void WriteLine(String message, String MODNAME, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Verbose)
         {
-            WriteLine(message, MODNAME, "", LogSeverity.Warning, LogVerbocity.Quiet);
+            WriteLine(message, MODNAME, "", severity, verbocity);
         }
 
 
