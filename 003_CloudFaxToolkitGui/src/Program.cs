@@ -286,6 +286,7 @@ namespace CloudFaxToolkit.Gui
             {
                 frmSplashScreen.Status = "Status: Failed to initialize. Exiting Application";
                 Application.Exit();
+                Environment.Exit(0);
             }
         }
     }
