@@ -66,8 +66,8 @@ namespace CloudFaxToolkit.Gui.SyncUser
         }
         private void UpdateGroupButtons()
         {
-            // Edit needs exactly one selection; Delete allows one or more; Add is always
-            // available.
+            // Edit needs exactly one selection; Delete allows one or more; Add is available
+            // unless a background load is running.
             if (olvGroupList.SelectedItems.Count == 0 || olvGroupList.Items.Count == 0)
             {
                 tsmAddGroup.Enabled = true;
@@ -95,6 +95,12 @@ namespace CloudFaxToolkit.Gui.SyncUser
                 btnDeleteGroup.Enabled = true;
                 btnEditGroup.Enabled = false;
             }
+            // Add and Delete wait for the background load, which clears and refills _guiGroups.
+            if (bgWGroups.IsBusy)
+            {
+                tsmAddGroup.Enabled = btnAddGroup.Enabled = false;
+                tsmDeleteGroup.Enabled = btnDeleteGroup.Enabled = false;
+            }
         }
         private void RefreshGroupList()
         {
@@ -110,6 +116,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
                 // clears and refills _guiGroups would lose the new group.
                 btnAddGroup.Enabled = false;
                 bgWGroups.RunWorkerAsync();
+                UpdateGroupButtons();
                 RaiseBackgroundBusyChanged();
             }
         }
@@ -244,6 +251,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
         {
             RefreshGroupList();
             btnAddGroup.Enabled = true;
+            UpdateGroupButtons();
             // Raised last, once the list is rebuilt and IsBackgroundBusy has turned false.
             RaiseBackgroundBusyChanged();
         }
