@@ -27,6 +27,7 @@ namespace CloudFaxToolkit.Gui.SyncUser
         {
             // Validation runs on its own thread so the window keeps repainting while directory and
             // database calls block; every control update from there must go through Invoke.
+            btnValidate.Enabled = false;
             _userSyncThread = new System.Threading.Thread(() => StartValidation());
             _userSyncThread.Start();
 
@@ -34,15 +35,15 @@ namespace CloudFaxToolkit.Gui.SyncUser
 
         private void StartValidation()
         {
-            // Only the results box is disabled during a run, so the Start button stays enabled and
-            // a second click starts another thread that writes into the same box.
+            // The Start button is disabled before the thread starts and the results box during the
+            // run, so a second click cannot start another thread that writes into the same box.
             btnValidate.Invoke(new Action(() => rtxtResults.Enabled = false));
 
             ValidateAdSync();
 
             // Reached only after ValidateAdSync returns, early returns included; an exception
-            // thrown inside it skips this and leaves the results box disabled.
-            btnValidate.Invoke(new Action(() => rtxtResults.Enabled = true));
+            // thrown inside it skips this and leaves the results box and Start button disabled.
+            btnValidate.Invoke(new Action(() => { rtxtResults.Enabled = true; btnValidate.Enabled = true; }));
         }
         /// <summary>
         /// Runs on the worker thread. The steps are ordered so that each needs the one before it:
@@ -184,9 +185,8 @@ namespace CloudFaxToolkit.Gui.SyncUser
 
         private void frmAdSyncValidator_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only a thread still in the Running state is aborted; a thread blocked inside a UI
-            // Invoke is in another state and is left to run.
-            if (_userSyncThread != null && _userSyncThread.ThreadState == ThreadState.Running)
+            // Any thread still alive is aborted, whether it is running or blocked in a call.
+            if (_userSyncThread != null && _userSyncThread.IsAlive)
             {
                 // Abort raises ThreadAbortException in the worker, and Join then waits for it to
                 // unwind before the form closes.
