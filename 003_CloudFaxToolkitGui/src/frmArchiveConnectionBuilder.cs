@@ -102,12 +102,15 @@ namespace CloudFaxToolkit.Gui
         }
         private void SetObjectFromControls()
         {
-            // In hand-edit mode the typed text is used as is for both the shown and the real
-            // string, and the individual fields are ignored.
+            // In hand-edit mode the typed text, once changed from the shown string, is used as is
+            // for both the shown and the real string, and the individual fields are ignored.
             if (_useCustomConnStr)
             {
-                _realConnString = txtConnString.Text;
-                _fakeConnString = txtConnString.Text;
+                if (txtConnString.Text != _fakeConnString)
+                {
+                    _realConnString = txtConnString.Text;
+                    _fakeConnString = txtConnString.Text;
+                }
             }
             else
             {
