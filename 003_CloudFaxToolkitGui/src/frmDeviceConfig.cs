@@ -16,7 +16,7 @@ namespace CloudFaxToolkit.Gui
     public class frmDeviceConfig : Form
     {
         /// <summary>
-        /// Set only by the Guid constructor; the parameterless constructor leaves it null.
+        /// Set by the Guid constructor; the parameterless constructor leaves it null until a fax config is chosen.
         /// </summary>
         Device device = null;
 
@@ -66,6 +66,11 @@ namespace CloudFaxToolkit.Gui
                 txtFaxConfigDescription.Text = lookup.SelectedFaxConfigOutbound.Description.ToString();
                 // The chosen configuration is kept on the loaded device and copied into the saved
                 // one in btnSave_Click.
+                if (device == null)
+                {
+                    device = new Device();
+                    device.Id = Guid.NewGuid();
+                }
                 device.FaxConfigOutbound = lookup.SelectedFaxConfigOutbound;
             }
         }
@@ -79,7 +84,7 @@ namespace CloudFaxToolkit.Gui
         private void btnSave_Click(object sender, EventArgs e)
         {
             // A fax configuration must be chosen before saving.
-            if (device.FaxConfigOutbound == null)
+            if (device == null || device.FaxConfigOutbound == null)
             {
                 MessageBox.Show("Please select a Fax Config.", "No Fax Config");
                 return;
