@@ -344,22 +344,22 @@ namespace CloudFaxToolkit.Gui
             var purge = config.DropPath;
             var value = txtDropFolderPurgeInterval.Text;
             var active = config.DropPath.PurgeActive = chkDropFolderPurgeEnabled.Checked;
-            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, active);
+            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, !active);
 
             purge = config.FailedPath;
             value = txtFailureFolderPurgeInterval.Text;
             active = config.FailedPath.PurgeActive = chkFailureFolderPurgeEnabled.Checked;
-            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, active);
+            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, !active);
 
             purge = config.SuccessPath;
             value = txtSuccessFolderPurgeInterval.Text;
             active = config.SuccessPath.PurgeActive = chkSuccessFolderPurgeEnabled.Checked;
-            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, active);
+            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, !active);
 
             purge = config.TempPath;
             value = txtTempFolderPurgeInterval.Text;
             active = config.TempPath.PurgeActive = chkTempFolderPurgeEnabled.Checked;
-            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, active);
+            purge.PurgeFileAgeSecs = ParseDaysToSeconds(value, !active);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

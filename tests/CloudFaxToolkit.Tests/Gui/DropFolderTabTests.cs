@@ -97,6 +97,33 @@ namespace CloudFaxToolkit.Tests.Gui
             frm.Close();
         }
 
+        /// <summary>
+        /// An enabled purge whose interval is not a number of days is refused, not saved as an age
+        /// of 0 that purges every file at once.
+        /// </summary>
+        [Fact]
+        public void DropFolderDialog_RefusesAnEnabledPurgeWhoseIntervalIsNotANumber()
+        {
+            GuiApp.Start();
+            NewFaxConfig("Default");
+            string drop = TestStore.NewFolder("drop");
+            var frm = new frmDropFolderConfig(Guid.Empty);
+            GuiApp.Answer(() => frm.Show());
+            Control<ComboBox>(frm, "cmbProcessorType").SelectedItem = ProcessorType.FclFileProcessor;
+            Control<TextBox>(frm, "txtDescription").Text = "FCL jobs";
+            Control<TextBox>(frm, "txtFilePattern").Text = "*.fcl";
+            foreach (string folder in new[] { "txtDropFolderPath", "txtTempFolderPath", "txtSuccessFolderPath", "txtFailureFolderPath" })
+                Control<TextBox>(frm, folder).Text = drop;
+            GuiApp.Answer(() => GuiApp.Click(frm, "btnFaxConfigLookup_Click"), DialogResult.OK, Pick<frmFaxConfigOutboundLookup>("dgvFaxConfigOutbound", "Description", "Default"));
+            GuiApp.Click(frm, "btnParseParameterDefault_Click");
+            Assert.True(Control<CheckBox>(frm, "chkDropFolderPurgeEnabled").Checked);
+            Control<TextBox>(frm, "txtDropFolderPurgeInterval").Text = "abc";
+
+            Assert.Equal(new[] { "Error saving Drop Folder configuration: Invalid number of days for purge interval." }, GuiApp.Answer(() => GuiApp.Click(frm, "btnSave_Click")));
+            Assert.Empty(DalController.DropFolderConfigGetAll());
+            frm.Close();
+        }
+
         [Fact]
         public void FaxConfigurations_FilterByDescription()
         {
