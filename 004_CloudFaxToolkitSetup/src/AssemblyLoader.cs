@@ -59,13 +59,14 @@ namespace CloudFaxToolkit.Setup
                                // ReSharper restore RedundantTernaryExpression
 
             var fileName = Path.Combine(_tempFolder, tempFileName);
+            if (File.Exists(fileName)) return fileName;
 
             using (var assemblyStream = ExecutingAssembly.GetManifestResourceStream(assemblyResourceName))
             {
                 assemblyStream.Seek(0, SeekOrigin.Begin);
 
-                // CreateNew throws if the file already exists, so a second resolve of the same
-                // name in one run fails and the handler returns null.
+                // CreateNew throws if the file already exists, so a copy already written in this
+                // run is reused above instead of being written again.
                 using (var fs = new FileStream(fileName, FileMode.CreateNew, FileAccess.Write))
                 {
                     assemblyStream.CopyTo(fs);
