@@ -529,8 +529,8 @@ namespace CloudFaxToolkit.Setup
                 string fileName = Path.GetFileName(i);
                 return IsOverCurrentDbVersionMsSQL(fileName);
             }).ToList();
-            //case insensitive order.
-            createScriptFiles = createScriptFiles.OrderBy(i => i.ToLower()).ToList();
+            //numeric version order.
+            createScriptFiles = createScriptFiles.OrderBy(ScriptVersion).ThenBy(i => i.ToLower()).ToList();
 
 
             bkworker.ReportProgress(30, "Sql Create Script found.  Loading.");
@@ -575,8 +575,8 @@ namespace CloudFaxToolkit.Setup
             var createScriptFiles = Directory.GetFiles(scriptFolder).ToList();
             //Only sql files.
             createScriptFiles = createScriptFiles.Where(i => Path.GetExtension(i).ToLower() == ".sql").ToList();
-            //case insensitive order.
-            createScriptFiles = createScriptFiles.OrderBy(i => i.ToLower()).ToList();
+            //numeric version order.
+            createScriptFiles = createScriptFiles.OrderBy(ScriptVersion).ThenBy(i => i.ToLower()).ToList();
 
 
             bkworker.ReportProgress(30, "Sql Create Script found.  Loading.");
@@ -819,8 +819,8 @@ namespace CloudFaxToolkit.Setup
             createScriptFiles = createScriptFiles.Where(i => Path.GetExtension(i).ToLower() == ".sqlite").ToList();
             //Files named "newdb" hold the full database template.  Do not run these.
             createScriptFiles = createScriptFiles.Where(i => !Path.GetFileName(i).ToLower().Contains("newdb")).ToList();
-            //case insensitive order.
-            createScriptFiles = createScriptFiles.OrderBy(i => i.ToLower()).ToList();
+            //numeric version order.
+            createScriptFiles = createScriptFiles.OrderBy(ScriptVersion).ThenBy(i => i.ToLower()).ToList();
 
 
             bkworker.ReportProgress(30, "Sql Create Script found.  Loading.");
@@ -879,8 +879,8 @@ namespace CloudFaxToolkit.Setup
                 string fileName = Path.GetFileName(i);
                 return IsOverCurrentDbVersion(fileName);
             }).ToList();
-            //case insensitive order.
-            createScriptFiles = createScriptFiles.OrderBy(i => i.ToLower()).ToList();
+            //numeric version order.
+            createScriptFiles = createScriptFiles.OrderBy(ScriptVersion).ThenBy(i => i.ToLower()).ToList();
 
 
             bkworker.ReportProgress(30, "Sql Create Script found.  Loading.");
@@ -894,6 +894,15 @@ namespace CloudFaxToolkit.Setup
 
 
             return true;
+        }
+        /// <summary>
+        /// The version a script's name gives, packed as IsOverCurrentDbVersion packs it: "3.12.sqlite"
+        /// gives 30012, so 3.12 runs after 3.9.
+        /// </summary>
+        private static int ScriptVersion(string file)
+        {
+            var sParts = Path.GetFileNameWithoutExtension(file).Split('.');
+            return 10000 * int.Parse(sParts[0]) + int.Parse(sParts[1]);
         }
         private bool IsOverCurrentDbVersion(string fileName)
         {

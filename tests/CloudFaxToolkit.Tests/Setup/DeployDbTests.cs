@@ -59,5 +59,20 @@ namespace CloudFaxToolkit.Tests.Setup
             Assert.Equal(after, SqlLiteHelper.GetDbVersion(SetupInfo.ConnStr).DatabaseVersionInt);
             Assert.Equal(dbVersion == 30011, Tables().Contains("FaxInfoOutbound"));
         }
+
+        [Fact]
+        public void Update_RunsTheScriptsInVersionOrder_So3Point9RunsBefore3Point12()
+        {
+            _fx.NewInstall("updatedb-order");
+            SetupInfo.WizardType = WizardType.Update;
+            Directory.CreateDirectory(Path.GetDirectoryName(SetupInfo.File_Db));
+            SqlLiteHelper.RunBatch(SetupInfo.ConnStr, "PRAGMA user_version = 30008");
+            // The shipped scripts unzipped, with a 3.9 script beside 3.12.
+            FileHelper.Unzip();
+            File.WriteAllText(Path.Combine(SetupInfo.TempFolder, "Db", "3.9.sqlite"), "PRAGMA user_version = 30009;");
+
+            Assert.Null(DeployDb());
+            Assert.Equal(30012, SqlLiteHelper.GetDbVersion(SetupInfo.ConnStr).DatabaseVersionInt);
+        }
     }
 }
