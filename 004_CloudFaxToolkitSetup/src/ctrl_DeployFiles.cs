@@ -27,17 +27,11 @@ namespace CloudFaxToolkit.Setup
 
 		public bool InitCalled { get; private set; }
 		/// <summary>
-		/// Runs once per instance, although AppHelper calls Init on every load. The replacement
-		/// values are read from SetupInfo on the first visit only, so later changes to SetupInfo
-		/// are not seen here.
+		/// Runs on every load, as AppHelper calls Init each time. The replacement values are
+		/// read from SetupInfo on every visit, so later changes to SetupInfo are seen here.
 		/// </summary>
 		public void Init()
 		{
-			if (InitCalled)
-			{
-				return;
-			}
-
 			InitCalled = true;
 			// Keys are XPath queries into each copied .config, and a key missing from a file is
 			// skipped. Every value must be non-null when AppConfigCopy runs, because it calls
@@ -61,6 +55,10 @@ namespace CloudFaxToolkit.Setup
 				AppHelper.SetStatusText(message);
 				this.cmdStart.Enabled = false;
 				this._hasCopied = false;
+			}
+			else if (!bkworker.IsBusy)
+			{
+				this.cmdStart.Enabled = true;
 			}
 		}
 
@@ -370,7 +368,7 @@ namespace CloudFaxToolkit.Setup
 		{
 			// Any exception from DoWork arrives as e.Error and sends the wizard to the fatal-error
 			// step with the status log.
-			this._hasCopied = (e.Error == null);
+			this._hasCopied = (e.Error == null && e.Result == null);
 			if (e.Error != null)
 			{
 				txtStatus.AppendText(e.Error.ToString());
@@ -393,6 +391,7 @@ namespace CloudFaxToolkit.Setup
 				}
 			}
 
+			BtnBackEnabled = !_hasCopied;
 			AppHelper.UpdateButtonState();
 		}
 
