@@ -193,9 +193,11 @@ namespace CloudFaxToolkit.Setup
                 try
                 {
                     var svcPath = RegistryHelper.ReadKey("ImagePath", String.Format(@"SYSTEM\CurrentControlSet\Services\{0}", sc.ServiceName));
+                    if (svcPath.StartsWith("\""))
+                        svcPath = svcPath.Substring(1).Split('"')[0];
                     svcPath = Path.GetDirectoryName(svcPath);
 
-                    if (svcPath.ToLower().EndsWith(SetupInfo.ServerFolders[0]))
+                    if (svcPath.ToLower().EndsWith(SetupInfo.ServerFolders[0].ToLower()))
                     {
                         svcPath = Directory.GetParent(svcPath).FullName;
                     }
