@@ -496,13 +496,14 @@ namespace CloudFaxToolkit.Setup
 
         private void txtConnString_TextChanged(object sender, EventArgs e)
         {
-            // Only typing in custom mode changes the strings. This path refreshes buttons but does
-            // not disable Next.
+            // Only typing in custom mode changes the strings. This path disables Next and
+            // refreshes buttons.
             if (_ignoreDataEvents) { return; }
             if (!_useCustomConnStr) { return; }
 
             _realConnString = txtConnString.Text;
             _fakeConnString = txtConnString.Text;
+            BtnNextEnabled = false;
             AppHelper.UpdateButtonState();
 
         }
