@@ -71,9 +71,17 @@ namespace CloudFaxToolkit.Setup
                 SetupInfo.BaseFolder = txtBaseFolder.Text;
                 if (!Directory.Exists(txtLogFolder.Text))
                 {
-                    // This also creates missing parent folders. An invalid path throws here, after
+                    // This also creates missing parent folders. An invalid path is caught here, after
                     // BaseFolder is saved but before the rest.
-                    Directory.CreateDirectory(txtLogFolder.Text);
+                    try
+                    {
+                        Directory.CreateDirectory(txtLogFolder.Text);
+                    }
+                    catch (Exception)
+                    {
+                        AppHelper.SetStatusText("Status:  There is an error.  Please check that your selected folders exist.", null, null);
+                        return false;
+                    }
                 }
                 SetupInfo.LogFolder = txtLogFolder.Text;
                 SetupInfo.NodeName = txtNodeName.Text;
