@@ -71,8 +71,8 @@ namespace CloudFaxToolkit.Common.Controllers
                         //For the app, Major.Minor becomes the version
                         //For the database, Build.Revision becomes the version
                         Version clientVersion = new Version(BrandInfo.CurrentVersion);
-                        CurrentAppVersion = clientVersion.Major.ToString().TrimStart(new char[] { '0' }) + "." + clientVersion.Minor.ToString().TrimStart(new char[] { '0' });
-                        CurrentDbVersion = clientVersion.Build.ToString().TrimStart(new char[] { '0' }) + "." + clientVersion.Revision.ToString().TrimStart(new char[] { '0' });                        
+                        CurrentAppVersion = clientVersion.Major.ToString() + "." + clientVersion.Minor.ToString();
+                        CurrentDbVersion = clientVersion.Build.ToString() + "." + clientVersion.Revision.ToString();                        
                     }
                 }
                 catch { }
