@@ -121,6 +121,8 @@ namespace CloudFaxToolkit.Common.Controllers
         {
             while(true)
             {
+                try
+                {
                 Process nextToRun = null;
                 
                 //FAX LINE CACHE
@@ -145,6 +147,8 @@ namespace CloudFaxToolkit.Common.Controllers
                 nextToRun = DalController.ProcessGetTopFolder(ProcessType.ContactCacheRefresh);
                 if (nextToRun != null)
                     refreshContactCache(nextToRun);
+                }
+                catch (Exception) { }
 
                 Thread.Sleep(10000);
             }
@@ -275,8 +279,11 @@ namespace CloudFaxToolkit.Common.Controllers
                 while (freshProducts.Count < totalItems)
                 {
                     result = FaxInterface.SearchF2EProducts(apiUser, apiPassword, result.Result.PageNumber + 1);
-                    if (result.Success)
-                        freshProducts.AddRange(result.Result.Items);
+                    if (!result.Success)
+                        throw new Exception("Product Cache update API error: " + result.ErrorString);
+                    if (result.Result == null || result.Result.Items == null || !result.Result.Items.Any())
+                        break;
+                    freshProducts.AddRange(result.Result.Items);
                 }
             }
             else
