@@ -52,7 +52,7 @@ namespace CloudFaxToolkit.Common.Controllers
                 if (faxInfo.TermNumber.Length > 10)
                     faxInfo.TermNumber = faxInfo.TermNumber.Substring(faxInfo.TermNumber.Length - 10);
 
-                faxInfo.AttachmentPaths = new List<string>() { attachmentName };
+                faxInfo.AttachmentPaths = new List<string>() { Path.Combine(filePath.Trim(), attachmentName) };
                 returnList.Add(faxInfo);
             }
             catch (Exception e)
