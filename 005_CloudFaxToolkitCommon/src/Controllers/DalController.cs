@@ -168,6 +168,8 @@ namespace CloudFaxToolkit.Common.Controllers
             // phase entirely.
             while (dropFileInfos.Count > 0 && hoursToRun.Contains(DateTime.UtcNow.Hour))
             {
+                bool anyDropFileDone = false;
+
                 // Each drop file is handled inside its own try, so one failing row is logged and
                 // the rest of the batch still runs.
                 foreach (DropFileInfo dropFileInfo in dropFileInfos)
@@ -218,6 +220,7 @@ namespace CloudFaxToolkit.Common.Controllers
                         // A failure on any child row skips this delete, so the drop file and its
                         // remaining records stay live for the next query.
                         dal.DropFileInfoDeleteById(dropFileInfo.Id);
+                        anyDropFileDone = true;
                     }
                     catch (Exception ex)
                     {
@@ -227,8 +230,14 @@ namespace CloudFaxToolkit.Common.Controllers
                     }
                 }
 
-                // The loop stops only when this query returns nothing or the UTC hour leaves
-                // hoursToRun. Rows that keep failing are returned again each time.
+                // The loop stops when every row of a batch failed, when this query returns nothing
+                // or when the UTC hour leaves hoursToRun. Rows that keep failing are returned again
+                // on a later run.
+                if (!anyDropFileDone)
+                {
+                    break;
+                }
+
                 dropFileInfos = dal.DropFileInfoGetTopByNodeClaimUtc(archiveEndDate);
             }
 
@@ -240,6 +249,8 @@ namespace CloudFaxToolkit.Common.Controllers
             // Same per-batch hour check as the first loop.
             while (syncFaxInfoOutbounds.Count > 0 && hoursToRun.Contains(DateTime.UtcNow.Hour))
             {
+                bool anyFaxDone = false;
+
                 foreach (FaxInfoOutbound faxInfoOutbound in syncFaxInfoOutbounds)
                 {
                     try
@@ -264,6 +275,7 @@ namespace CloudFaxToolkit.Common.Controllers
                         }
 
                         dal.FaxInfoOutboundDeleteByFaxId(faxInfoOutbound.FaxId);
+                        anyFaxDone = true;
                     }
                     catch (Exception ex)
                     {
@@ -273,6 +285,11 @@ namespace CloudFaxToolkit.Common.Controllers
                 }
 
                 // The exit conditions are the same as for the first loop.
+                if (!anyFaxDone)
+                {
+                    break;
+                }
+
                 syncFaxInfoOutbounds = dal.FaxInfoOutboundGetTopSyncedByCreatedUtc(archiveEndDate);
             }
         }
@@ -291,6 +308,8 @@ namespace CloudFaxToolkit.Common.Controllers
             // processed.
             while (faxInfoInbounds.Count > 0 && hoursToRun.Contains(DateTime.UtcNow.Hour))
             {
+                bool anyFaxDone = false;
+
                 foreach (FaxInfoInbound faxInfoInbound in faxInfoInbounds)
                 {
                     try
@@ -318,6 +337,7 @@ namespace CloudFaxToolkit.Common.Controllers
 
                         // Skipped if any action above threw, so no fax row loses its live actions.
                         dal.FaxInfoInboundDeleteById(faxInfoInbound.WfApiId);
+                        anyFaxDone = true;
                     }
                     catch (Exception ex)
                     {
@@ -325,7 +345,13 @@ namespace CloudFaxToolkit.Common.Controllers
                     }
                 }
 
-                // Rows that failed are returned again by this query on the next pass.
+                // A batch in which every row failed ends the loop, as in ArchiveOutbound. Rows that
+                // failed are returned again by this query on a later run.
+                if (!anyFaxDone)
+                {
+                    break;
+                }
+
                 faxInfoInbounds = dal.FaxInfoInboundGetTopByTxReceivedUtc(archiveEndDate);
             }
         }
