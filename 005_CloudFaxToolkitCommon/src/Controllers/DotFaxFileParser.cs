@@ -38,12 +38,12 @@ namespace CloudFaxToolkit.Common.Controllers
                     bool isEOF = false;
                     while (!isEOF)
                     {
-                        // A null page, meaning end of stream or a blank page, stops the loop, so
-                        // no pages after a blank page are read.
+                        // A null page means end of stream or a blank page. Only end of stream stops
+                        // the loop; a blank page is skipped.
                         string page = ReadPage(sr);
                         if (page == null)
                         {
-                            isEOF = true;
+                            isEOF = sr.EndOfStream;
                         }
                         else
                         {

@@ -72,6 +72,19 @@ namespace CloudFaxToolkit.Tests.DropFolders
         }
 
         [Fact]
+        public void DotFax_PagesAfterABlankPageAreKept()
+        {
+            var dfc = DropFolderRig.NewFolder(ProcessorType.DotFaxFileProcessor, "*.fax");
+            // A blank page (a form feed alone) between the two text pages.
+            DropFolderRig.Drop(dfc, "job1.fax", "<TONAME:Dr. Adams>\n<TOFAXNUM:1-312-555-0199>\n<FROMNAME:Clinic>\n<FROMFAXNUM:212-555-0100>\n<FROMPHONE:212-555-0101>\n<WHO:billing42>\nLab results page one\n\f\n\f\nLab results page two\n\f\n");
+
+            var fax = Assert.Single(DropFolderRig.ParsedFaxes(dfc, "job1.fax"));
+
+            Assert.Equal(new[] { fax.SourceId + " 1.html", fax.SourceId + " 2.html" }, DropFolderRig.Attachments(fax));
+            Assert.Contains("Lab results page two", File.ReadAllText(fax.AttachmentPaths[1]));
+        }
+
+        [Fact]
         public void Email_RecipientNumberSenderAndAttachment()
         {
             var dfc = DropFolderRig.NewFolder(ProcessorType.EmailFileProcessor, "*.eml");
