@@ -136,7 +136,8 @@ namespace CloudFaxToolkit.Common.Controllers
                                 // seconds left. A sibling folder named like this one with ".XSM"
                                 // replaced by ".LCK" means the folder is still locked and is
                                 // skipped for this pass.
-                                if (lease.ExpireUtc > DateTime.UtcNow.AddSeconds(10) && !Directory.Exists(dir.Replace(".XSM", ".LCK")))
+                                Guid dirGuid;
+                                if (lease.ExpireUtc > DateTime.UtcNow.AddSeconds(10) && (Guid.TryParse(Path.GetFileName(dir), out dirGuid) || !Directory.Exists(dir.Replace(".XSM", ".LCK"))))
                                     ClaimXeroxSmbFile(dir, dfc);
                             }
                             catch (Exception eClaimDir)
@@ -225,11 +226,15 @@ namespace CloudFaxToolkit.Common.Controllers
             int claimResult = 0;
             try
             {
-                // A result of 1 means this node won the claim. An exception leaves the result at 0
-                // and takes the not-claimed branch.
+                // A result of 1 means this node won the claim. An exception is logged and the
+                // folder is left in place for a later pass.
                 claimResult = DalController.DropFileInfoClaim(dropFileClaiming);
             }
-            catch { }
+            catch (Exception eClaim)
+            {
+                LogController.LogError(controllerName, "Error writing File Claim for " + xstFile.FullName + " to DAL. " + eClaim.Message, LogSeverity.Error, LogVerbocity.Silent, LoggerType.Default);
+                return;
+            }
 
             // If claimed successfully
             if (claimResult == 1)
@@ -422,16 +427,16 @@ namespace CloudFaxToolkit.Common.Controllers
                         {
                             try
                             {
-                                dropFileClaiming.CurrentFullPath = moveFileToDirectory(file, newPath);
+                                incompleteClaim.CurrentFullPath = moveFileToDirectory(file, newPath);
                             }
                             catch (Exception eMove)
                             {
-                                dropFileClaiming.ParseProcessStatus = ProcessStatus.Error;
-                                dropFileClaiming.ParseInfoStr = eMove.Message;
+                                incompleteClaim.ParseProcessStatus = ProcessStatus.Error;
+                                incompleteClaim.ParseInfoStr = eMove.Message;
                                 LogController.LogError(controllerName, "Could not move " + file.FullName + " to temp directory. " + eMove.Message, LogSeverity.Error, LogVerbocity.Silent, LoggerType.Default);
                             }
 
-                            dropFileDalUpdate(dropFileClaiming);
+                            dropFileDalUpdate(incompleteClaim);
                         }
                     }
                 }
@@ -533,8 +538,11 @@ namespace CloudFaxToolkit.Common.Controllers
                     // ExecuteString takes "{filePath}" as the placeholder for the current file.
                     // Commas split it into the program and one argument string, and only the first
                     // two parts are used. For example, "cmd.exe,/c post.bat {filePath}" runs
-                    // cmd.exe with "/c post.bat <path>".
-                    string[] paramList = dfc.ExecuteString.Replace("{filePath}", fileToParse.CurrentFullPath).Split(',');
+                    // cmd.exe with "/c post.bat "<path>"", the path quoted in the argument string.
+                    string[] paramList = dfc.ExecuteString.Split(',');
+                    for (int p = 0; p < paramList.Length; p++)
+                        paramList[p] = p == 0 ? paramList[p].Replace("{filePath}", fileToParse.CurrentFullPath)
+                            : paramList[p].Replace("\"{filePath}\"", "{filePath}").Replace("{filePath}", "\"" + fileToParse.CurrentFullPath + "\"");
                     try
                     {
                         if (paramList.Length == 1)

@@ -141,6 +141,23 @@ namespace CloudFaxToolkit.Tests.DropFolders
         }
 
         [Fact]
+        public void XeroxSmb_JobFolderAlreadyRenamedToAGuidIsParsed()
+        {
+            var dfc = DropFolderRig.NewFolder(ProcessorType.XeroxSmbProcessor, "*.XST");
+            // An earlier pass renamed the job folder to a GUID but did not claim it.
+            var job = Path.Combine(dfc.DropPath.FullPath, "mfp3", Guid.NewGuid().ToString());
+            Directory.CreateDirectory(job);
+            File.WriteAllText(Path.Combine(job, "00000001.tif"), "II*\0");
+            File.WriteAllText(Path.Combine(job, "job1.XST"), "[service xrx_svc_general]\nxrx_svc_general {\n    string OutputURL = lpr://10.0.0.5/;\n}\nend\n[service xrx_svc_fax]\nxrx_svc_fax {\n    string PhoneNumber = 13125550199;\n}\nend\n");
+
+            var fax = Assert.Single(DropFolderRig.ParsedFaxes(dfc, "job1.XST"));
+
+            Assert.Equal("3125550199", fax.TermNumber);
+            Assert.Equal(new[] { "00000001.tif" }, DropFolderRig.Attachments(fax));
+            Assert.False(Directory.Exists(job));
+        }
+
+        [Fact]
         public void Fmi_FieldsAndAttachmentNamedInTheFile()
         {
             var dfc = DropFolderRig.NewFolder(ProcessorType.FmiFileProcessor, "*.fmi", "TermNumber=FaxNumber", "ToName=RecipientName", "AttachmentFileName=FileName", "AttachmentFileExtension=FileExt");
