@@ -63,7 +63,7 @@ namespace CloudFaxToolkit.Common.Controllers
 
 
                         // add list of unique term numbers
-                        if (!termNumbers.Contains(termNum))
+                        if (termNum.Length > 0 && !termNumbers.Contains(termNum))
                             termNumbers.Add(termNum);                  
                     }
 
@@ -90,7 +90,7 @@ namespace CloudFaxToolkit.Common.Controllers
                                 termNum = termNum.Substring(termNum.Length - 10);
 
                             // add list of unique term numbers
-                            if (!termNumbers.Contains(termNum))
+                            if (termNum.Length > 0 && !termNumbers.Contains(termNum))
                                 termNumbers.Add(termNum);
                         }
                     }
