@@ -774,7 +774,16 @@ namespace CloudFaxToolkit.Common.Controllers
                     // from TxCompletedUtc. With 5 days, a fax completed 6 days ago is marked Error
                     // and saved without a download attempt.
                     if (fax.TxCompletedUtc.Value.AddDays(outboundConfig.RetrieveImageThresholdDays) > DateTime.UtcNow)
-                        DownloadOutboundFaxFiles(fax);
+                    {
+                        try
+                        {
+                            DownloadOutboundFaxFiles(fax);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogController.LogError(controllerName, $"Error downloading outbound fax files for fax FaxID {fax.FaxId}. {ex.Message}", LogSeverity.Error, LogVerbocity.Silent);
+                        }
+                    }
                     else
                     {
                         // fax has started but has not completed after the retry threshold, abort
