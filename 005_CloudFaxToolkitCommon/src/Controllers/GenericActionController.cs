@@ -82,6 +82,10 @@ namespace CloudFaxToolkit.Common.Controllers
                 // type are lost.
                 throw new Exception("Local Printer Error: " + e.Message);
             }
+            finally
+            {
+                printImage.Dispose();
+            }
         }
 
         /// <summary>
@@ -187,7 +191,14 @@ namespace CloudFaxToolkit.Common.Controllers
                 message.Attachments.Add(new Attachment(fileName));
 
                 // Send the email
-                client.Send(message);
+                try
+                {
+                    client.Send(message);
+                }
+                finally
+                {
+                    message.Dispose();
+                }
             }
         }
 
