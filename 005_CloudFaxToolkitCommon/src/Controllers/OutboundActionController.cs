@@ -129,7 +129,8 @@ namespace CloudFaxToolkit.Common.Controllers
                         };
                         // Runs after both the success and failure paths, so the fax status is
                         // always persisted.
-                        DalController.FaxInfoOutboundUpdate(f);
+                        try { DalController.FaxInfoOutboundUpdate(f); }
+                        catch (Exception ex) { LogController.LogError(controllerName, logText: string.Format("Error saving outbound fax status for FaxId {0}. {1}", f.FaxId, ex.Message), severity: LogSeverity.Error, verbocity: LogVerbocity.Silent, loggerType: LoggerType.Default); }
                     }
                 }
 
@@ -188,12 +189,12 @@ namespace CloudFaxToolkit.Common.Controllers
                             EventWaitHandle handle = new EventWaitHandle(false, EventResetMode.ManualReset);
                             Thread t = new Thread(new ThreadStart(() =>
                             {
-                                // ProcessOutboundAction catches errors inside each action type,
-                                // but exceptions outside those (the final DAL update, for example)
-                                // would end the thread before Set, and WaitAll would then never
-                                // return.
-                                ProcessOutboundAction(action);
-                                handle.Set();
+                                // ProcessOutboundAction catches errors inside each action type;
+                                // exceptions outside those (the final DAL update, for example)
+                                // are logged here, and Set always runs so WaitAll returns.
+                                try { ProcessOutboundAction(action); }
+                                catch (Exception ex) { LogController.LogError(controllerName, logText: "Error processing outbound action. " + ex.Message, severity: LogSeverity.Error, verbocity: LogVerbocity.Silent, loggerType: LoggerType.Default); }
+                                finally { handle.Set(); }
                             }));
                             actionWaitHandles.Add(handle);
                             t.Start();
@@ -308,13 +309,6 @@ namespace CloudFaxToolkit.Common.Controllers
                                                               action.FaxInfo.TxResultStatus.ToString() + "\",\"WarningMessage\":\"\"}";
             }
 
-            // The request body is sent before GetResponse; disposing the writer closes the request
-            // stream.
-            using (var streamWriter = new System.IO.StreamWriter(request.GetRequestStream()))
-            {
-                streamWriter.Write(body);
-            }
-
             DateTime startTime = DateTime.Now;
             double totalMs = 0;
             string contents = "";
@@ -322,6 +316,12 @@ namespace CloudFaxToolkit.Common.Controllers
             HttpWebResponse response = null;
             try
             {
+                // The request body is sent before GetResponse; disposing the writer closes the request
+                // stream.
+                using (var streamWriter = new System.IO.StreamWriter(request.GetRequestStream()))
+                {
+                    streamWriter.Write(body);
+                }
                 response = (HttpWebResponse)request.GetResponse();
                 int status = (int)response.StatusCode;
                 totalMs = DateTime.Now.Subtract(startTime).TotalMilliseconds;

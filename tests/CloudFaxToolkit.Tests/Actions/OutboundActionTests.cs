@@ -122,6 +122,27 @@ namespace CloudFaxToolkit.Tests.Actions
             }
         }
 
+        [Fact]
+        public void EpicNotification_AnUnreachableApiIsLeftForARetryWithAutoRetry()
+        {
+            TestStore.NewApp();
+            var root = TestStore.NewFolder("outbound");
+            // Nothing listens on port 1 of this machine, so the connection is refused.
+            var action = new OutboundAction
+            {
+                FaxInfo = Sent(root, "3125550199", CallResult.Success, "PJ1001-1"),
+                ActionConfig = new OutboundActionConfig { Id = Guid.NewGuid(), Enabled = true, ActionType = OutboundActionProcessorType.EpicNotification, ActionInfo = EpicConfig("http://127.0.0.1:1/api/epic/v1/print/", autoRetry: true) },
+                NodeClaim = AppConfig.NodeName,
+                NodeClaimUtc = DateTime.UtcNow
+            };
+            DalController.OutboundActionInsert(action);
+
+            OutboundActionController.ProcessOutboundAction(action);
+            var stored = DalController.OutboundActionGet(action.FaxInfo.FaxId, action.ActionConfig.Id);
+            Assert.Equal(ProcessStatus.Incomplete, stored.Status);
+            Assert.Contains("Epic API Request Exception", stored.ProcessInfoStr);
+        }
+
         /// <summary>
         /// ActionInfo of an Epic action as the configurator saves it: the settings as XML, the
         /// password jumbled.
