@@ -83,10 +83,17 @@ namespace CloudFaxToolkit.Common.Controllers
             {
                 //Try to claim the Process Task
                 Process process = null;
-                DalController.ProcessClaim(ProcessType.UserSync);
-                process = DalController.ProcessGetTopFolder(ProcessType.UserSync);
-                if (process != null)
-                    SyncUsers(process);
+                try
+                {
+                    DalController.ProcessClaim(ProcessType.UserSync);
+                    process = DalController.ProcessGetTopFolder(ProcessType.UserSync);
+                    if (process != null)
+                        SyncUsers(process);
+                }
+                catch (Exception ex)
+                {
+                    LogController.LogError(controllerName, "An unexpected error occured polling the AD Sync Process: " + ex.Message + ".", SELVILOR.SDK.Common.LogSeverity.Error, SELVILOR.SDK.Common.LogVerbocity.Silent, LoggerType.AdSync);
+                }
                 Thread.Sleep(60000);
             }
         }
@@ -281,9 +288,9 @@ namespace CloudFaxToolkit.Common.Controllers
 
             foreach (AdGroupMembers adGroup in adGroupMembersResult.Result)
             {
-                // Keeps only AD users whose UPN is not already an ADSyncKey of some cloud login.
-                // Those users are the ones still needing a key.
-                List<UserPrincipal> matchingAdUsersThisGroup = adGroup.Users.Where(i => !WFUsers.Exists(j => i.UserPrincipalName == j.ADSyncKey)).ToList();
+                // Keeps only AD users whose key (UPN, or SID when AdSyncNameType is SID) is not
+                // already an ADSyncKey of some cloud login. Those users are the ones still needing a key.
+                List<UserPrincipal> matchingAdUsersThisGroup = adGroup.Users.Where(i => !WFUsers.Exists(j => (userSyncModuleConfig.AdSyncNameType == AdSyncNameType.SID ? i.Sid.ToString() : i.UserPrincipalName) == j.ADSyncKey)).ToList();
                 foreach (UserPrincipal user in matchingAdUsersThisGroup)
                 {
                     // Deduplicated by SID, so a user in several groups is updated only once.
@@ -298,7 +305,7 @@ namespace CloudFaxToolkit.Common.Controllers
                 LoginInfo login = wfUserMatch(user.EmailAddress, user.UserPrincipalName, user.Sid.ToString(), WFUsers);
                 if (login != null)
                 {                    
-                    login.ADSyncKey = user.UserPrincipalName;
+                    login.ADSyncKey = userSyncModuleConfig.AdSyncNameType == AdSyncNameType.SID ? user.Sid.ToString() : user.UserPrincipalName;
                     loginsToUpdate.Add(login);
                 }
             }

@@ -165,5 +165,21 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
             Assert.Equal("Product:Billing:Admin,Product:Main:SendOnly", Acls(logins.Single(i => i.ADSyncKey == "bob@corp.example.test")));
             Assert.Equal("Account:" + AdTestDomain.Account + ":Manager", Acls(logins.Single(i => i.ADSyncKey == "cy@corp.example.test")));
         }
+
+        [Fact]
+        public void Sync_KeyedBySid_GivesAnExistingLoginTheSidKey_AndKeepsIt()
+        {
+            AdTestDomain.Write();
+            var syncConfig = NewConfig();
+            syncConfig.AdSyncNameType = AdSyncNameType.SID;
+            NewApp(syncConfig);
+
+            Assert.Equal(ProcessStatus.Complete, RunSync().Status);
+
+            // Ann's login from before the sync is the one keyed, not deleted and made anew.
+            var ann = CloudLogins().Single(i => i.UserName == "ann.lee@example.test");
+            Assert.Equal(new Guid("5f1c2d3e-0000-4000-8000-000000000102"), ann.Id);
+            Assert.Equal(AdTestDomain.Sid(1101), ann.ADSyncKey);
+        }
     }
 }
