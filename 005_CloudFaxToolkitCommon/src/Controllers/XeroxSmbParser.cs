@@ -105,6 +105,7 @@ namespace CloudFaxToolkit.Common.Controllers
             {
                 //remove characters so just want numbers
                 string tnNoChar = StringHelper.StripNonNumeric(tn);
+                if (string.IsNullOrEmpty(tnNoChar)) continue;
                 //strip only the last 10 digit for good tn
                 if (tnNoChar.Length > 10) tnNoChar = tnNoChar.Substring(tnNoChar.Length - 10);
                 // Dedupes after normalizing, so two spellings of the same number send one fax.
