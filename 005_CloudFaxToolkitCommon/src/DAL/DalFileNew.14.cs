@@ -40,9 +40,9 @@ namespace CloudFaxToolkit.Common.DAL
                         var any = new Report.VolumeMetric();
                         any.Category = "Drop Folder";
 
-                        // Rows are grouped by type and status, but each status still becomes its
-                        // own entry. The same Description can therefore appear more than once,
-                        // once per ParseProcessStatus.
+                        // Rows are grouped by type and status, and the counts of a type's other
+                        // statuses are added into its first entry, so each Description appears
+                        // once and its Volume covers every ParseProcessStatus.
                         any.Description = ((ProcessorType)reader["ParseFileType"]).ToString();
                         // Count is read back as text and parsed, so the value must fit in an int.
                         any.Volume = int.Parse(reader["Count"].ToString());
@@ -51,7 +51,11 @@ namespace CloudFaxToolkit.Common.DAL
                         // applicable".
                         any.Pages = null; //No page column for this query
 
-                        retList.Add(any);
+                        var sameType = retList.Find(i => i.Description == any.Description);
+                        if (sameType != null)
+                            sameType.Volume += any.Volume;
+                        else
+                            retList.Add(any);
                     }
                 }
             }
@@ -326,7 +330,7 @@ namespace CloudFaxToolkit.Common.DAL
                         any.Category = "Inbound Action";
                         // ActionType is shown by its ActionProcessorType enum name. An integer
                         // with no matching member is shown as its number.
-                        any.Process = ((ActionProcessorType)reader["ActionType"]).ToString();
+                        any.Process = reader["ActionType"] == DBNull.Value ? "Unknown" : ((ActionProcessorType)reader["ActionType"]).ToString();
                         any.Status = (ProcessStatus)reader["Status"];
                         any.Volume = int.Parse(reader["Count"].ToString());
 
