@@ -2729,7 +2729,7 @@ CREATE PROCEDURE [dbo].[OutboundActionsUpgradeDropFolderConfig]
 AS
 BEGIN
     SET NOCOUNT ON;
-    -- A new Id per drop folder (NEWID() per row); the SQLite twin puts one literal Guid on every row.
+    -- A new Id per drop folder (NEWID() per row), as the SQLite twin makes one per row.
     INSERT INTO [dbo].[OutboundActionConfig] ([Id], [Enabled], [SourceType], [SourceId], [ActionType], [ActionInfo], [UseResultMetaData], [ResultMetaDataFileName], [ResultMetaDataFileExt], [ResultMetaDataFileNameFormat], [ResultMetaDataSuccessTemplate], [ResultMetaDataFailureTemplate], [UseFaxImage], [FaxImageFileName], [FaxImageFileNameFormat], [FaxImageFileType], [StartUtc], [PrintToSourceMfp])
     SELECT NEWID(), 1, 1, [Id], 0, [NotificationFolderFullPath], 1, NULL, N'nt1', 1, [NotificationSuccessTemplatePath], [NotificationFailureTemplatePath], 0, NULL, 0, 0, NULL, 0 FROM [dbo].[DropFolderConfig] WHERE [CreateNotificationFile] = 1;
     UPDATE [dbo].[DropFolderConfig] SET [CreateNotificationFile] = 0;

@@ -69,5 +69,22 @@ namespace CloudFaxToolkit.Tests.Common
             // The one not yet downloaded is never claimed.
             Assert.Null(DalController.FaxConnect_FaxInfoInbound_ClaimFax("NodeA"));
         }
+
+        [Fact]
+        public void StartupUpgrade_GivesEachNotifyingDropFolderAnActionOfItsOwn()
+        {
+            TestStore.NewApp();
+            var folders = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            foreach (var id in folders)
+                DalController.DropFolderConfigInsert(new DropFolderConfig { Id = id, FaxConfig = new FaxConfigOutbound(), CreateNotificationFile = true });
+
+            // The next start makes the DAL again, which moves the flags into action rows.
+            Assert.True(AppConfig.Step1_InitDalController());
+
+            var actions = DalController.OutboundActionConfigGetAll().Where(a => folders.Contains(a.SourceId)).ToList();
+            Assert.Equal(folders.OrderBy(i => i), actions.Select(a => a.SourceId).OrderBy(i => i));
+            Assert.NotEqual(actions[0].Id, actions[1].Id);
+            Assert.All(DalController.DropFolderConfigGetAll(), f => Assert.False(f.CreateNotificationFile));
+        }
     }
 }
