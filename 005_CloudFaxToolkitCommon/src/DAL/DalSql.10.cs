@@ -276,7 +276,7 @@ where [WfApiId] = @id
                     }
                     catch
                     {
-                        return null;
+                        throw;
                     }
                 }
             }
@@ -342,7 +342,7 @@ where [FaxId] = @id
                     }
                     catch
                     {
-                        return null;
+                        throw;
                     }
                 }
             }
