@@ -173,8 +173,7 @@ namespace CloudFaxToolkit.Common.DAL
         }
 
         /// <summary>
-        /// Returns at most one transmission status row; if the procedure returns several, only the
-        /// first is kept.
+        /// Returns one transmission status row for each row the procedure yields.
         /// </summary>
         public List<TxStatusMetric> MetricGetOutboundFaxVolumeByTransmissionStatusByDateRange(DateTime startUtc, DateTime endUtc)
         {
@@ -188,7 +187,7 @@ namespace CloudFaxToolkit.Common.DAL
                 cmd.Parameters.Add("@EndUtc", SqlDbType.DateTime).Value = endUtc;
                 using (SqlDataReader dr = cmd.ExecuteReader())
                 {
-                    if (dr.Read())
+                    while (dr.Read())
                     {
                         TxStatusMetric metric = new TxStatusMetric();
                         // TxResultStatus is cast without a null check, unlike Count and Percent.
