@@ -472,9 +472,8 @@ namespace CloudFaxToolkit.Common.DAL
             else
                 cmd.Parameters.Add("@InboundActionConfigId", SqlDbType.UniqueIdentifier).Value = Guid.Empty;
 
-            // NodeClaim is sent as it is, with no DBNull fallback, unlike the other nullable
-            // fields.
-            cmd.Parameters.Add("@NodeClaim", SqlDbType.VarChar, 50).Value = inboundAction.NodeClaim;
+            // NodeClaim falls back to DBNull when null, like the other nullable fields.
+            cmd.Parameters.Add("@NodeClaim", SqlDbType.VarChar, 50).Value = inboundAction.NodeClaim ?? (object)DBNull.Value;
             cmd.Parameters.Add("@NodeClaimUtc", SqlDbType.DateTime).Value = inboundAction.NodeClaimUtc ?? (object)DBNull.Value;
             cmd.Parameters.Add("@Status", SqlDbType.Int).Value = inboundAction.Status;
             cmd.Parameters.Add("@ProcessInfoStr", SqlDbType.VarChar, 255).Value = inboundAction.ProcessInfoStr ?? (object)DBNull.Value;
