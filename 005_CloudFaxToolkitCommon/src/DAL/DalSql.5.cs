@@ -104,7 +104,7 @@ namespace CloudFaxToolkit.Common.DAL
 
             // The parameter is declared as VarChar(50), so values have to fit within 50
             // characters.
-            cmd.Parameters.Add("@NodeClaim", System.Data.SqlDbType.VarChar, 50).Value = outboundAction.NodeClaim;
+            cmd.Parameters.Add("@NodeClaim", System.Data.SqlDbType.VarChar, 50).Value = (object)outboundAction.NodeClaim ?? DBNull.Value;
             // The cast to object is needed for ?? to compile against DBNull. A null NodeClaimUtc
             // boxes to null and is sent as SQL NULL instead of being omitted.
             cmd.Parameters.Add("@NodeClaimUtc", System.Data.SqlDbType.DateTime).Value = (object)outboundAction.NodeClaimUtc ?? DBNull.Value;
