@@ -31,9 +31,9 @@ namespace CloudFaxToolkit.Common.DAL {
             cmd.Parameters.Add("@JobName", SqlDbType.VarChar, 50).Value = config.JobName ?? (object)DBNull.Value;
             cmd.Parameters.Add("@BillingCode", SqlDbType.VarChar, 50).Value = config.BillingCode ?? (object)DBNull.Value;
             cmd.Parameters.Add("@FeedbackEmail", SqlDbType.VarChar, 50).Value = config.FeedbackEmail ?? (object)DBNull.Value;
-            // A callback URL or feedback e-mail longer than 50 characters is truncated to 50 when
-            // sent.
-            cmd.Parameters.Add("@CallBackUrl", SqlDbType.VarChar, 50).Value = config.CallBackUrl ?? (object)DBNull.Value;
+            // A feedback e-mail longer than 50 characters is truncated to 50 when sent. The
+            // callback URL is sent up to its column's 255 characters.
+            cmd.Parameters.Add("@CallBackUrl", SqlDbType.VarChar, 255).Value = config.CallBackUrl ?? (object)DBNull.Value;
             cmd.Parameters.Add("@FromName", SqlDbType.VarChar, 255).Value = config.FromName ?? (object)DBNull.Value;
             cmd.Parameters.Add("@CoversheetTo", SqlDbType.VarChar, 50).Value = config.CoversheetTo ?? (object)DBNull.Value;
             cmd.Parameters.Add("@CoversheetToCompany", SqlDbType.VarChar, 50).Value = config.CoversheetToCompany ?? (object)DBNull.Value;
