@@ -362,14 +362,14 @@ namespace CloudFaxToolkit.Common.DAL
 
 				SourceType = outboundAction.ActionConfig.SourceType;
 				// Unlike OutboundActionConfigView, these lookups are not wrapped in try/catch; a
-				// null return from either lookup throws out of the constructor. A source type not
+				// null return from either lookup leaves SourceDescription null. A source type not
 				// listed here leaves SourceDescription null.
 				if (outboundAction.ActionConfig.SourceType == OutboundActionSourceType.FaxLine)
-					SourceDescription = Controllers.DalController.ProductGetById(outboundAction.ActionConfig.SourceId).Name;
+					SourceDescription = Controllers.DalController.ProductGetById(outboundAction.ActionConfig.SourceId)?.Name;
 				if (outboundAction.ActionConfig.SourceType == OutboundActionSourceType.Sync)
 					SourceDescription = "";
 				if (outboundAction.ActionConfig.SourceType == OutboundActionSourceType.DropFolder)
-					SourceDescription = Controllers.DalController.DropFolderConfigGetById(outboundAction.ActionConfig.SourceId).Description;
+					SourceDescription = Controllers.DalController.DropFolderConfigGetById(outboundAction.ActionConfig.SourceId)?.Description;
 			}
 		}
 
