@@ -112,7 +112,7 @@ namespace CloudFaxToolkit.Common
             setFaxLogin(fax, dfc, mappedDevice, mappedLoginInfo, mappedFaxConfig);
 
             //If EITHER condition is satisfied, we need LoginInfo
-            if ((dfc.ProductSourceType == ProductConfigSource.LoginDefault || dfc.CoversheetSourceType == CoversheetConfigSource.LoginDefault) && mappedLoginInfo == null && dfc.WfUserSourceType != LoginConfigSource.None)
+            if ((dfc.ProductSourceType == ProductConfigSource.LoginDefault || dfc.CoversheetSourceType == CoversheetConfigSource.LoginDefault || dfc.FeedbackEmailSourceType == FeedbackEmailSource.LoginEmail) && mappedLoginInfo == null && dfc.WfUserSourceType != LoginConfigSource.None)
             {
                 // Needed because LoginDefault for product or cover page reads the login record.
                 // The id is whatever setFaxLogin chose, so this record is the login the fax is
@@ -471,9 +471,9 @@ namespace CloudFaxToolkit.Common
 				{
 					string s = contents.Substring(startIndex + 1, endIndex - startIndex - 1);
 					mf.Add(s);
-					// The next search resumes at the end marker, so it works when both markers are
+					// The next search resumes after the end marker, so it works when both markers are
 					// the same character.
-					searchIndex = endIndex;
+					searchIndex = endIndex + markupEndString.Length;
 				}
 				else
 				{
