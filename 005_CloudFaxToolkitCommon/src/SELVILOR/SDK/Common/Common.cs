@@ -796,7 +796,7 @@ namespace SELVILOR.SDK.Common
 		public string ToXMLString()
 			{
 			string s = "<WfT><Msg>{0}</Msg><Sev>{1}</Sev><HN>{2}</HN><PN>{3}</PN><MN>{4}</MN><U>{5}</U></WfT>";
-			s = string.Format(s, Message, Severity.ToString(), MachineName, ProcessName, ModuleName, UserName);
+			s = string.Format(s, System.Security.SecurityElement.Escape(Message), Severity.ToString(), System.Security.SecurityElement.Escape(MachineName), System.Security.SecurityElement.Escape(ProcessName), System.Security.SecurityElement.Escape(ModuleName), System.Security.SecurityElement.Escape(UserName));
 			return s;
 			}
 
