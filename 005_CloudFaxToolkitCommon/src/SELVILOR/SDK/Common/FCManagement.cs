@@ -379,7 +379,7 @@ namespace SELVILOR.SDK.Common
                 procArgs = procArgs.Replace(WMIC_EXE, "").Trim();
 
                 string myOutput = RunProcess(WMIC_EXE, procArgs);
-                if (myOutput.Contains("Success"))
+                if (myOutput.Contains("Method execution successful"))
                     retVal = true;
             }
 
@@ -471,6 +471,7 @@ namespace SELVILOR.SDK.Common
             info.UseShellExecute = false;
 
             Process procTest = Process.Start(info);
+            procTest.StandardInput.Close();
             string myOutput = "";
             string myError = "";
             do
