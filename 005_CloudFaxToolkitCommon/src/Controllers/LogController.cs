@@ -136,17 +136,16 @@ namespace CloudFaxToolkit.Common.Controllers
 
 
         /// <summary>
-        /// This overload and the next pass Warning and Quiet onward no matter which severity and
-        /// verbocity the caller gives.
+        /// This overload and the next pass the caller's severity and verbocity onward.
         /// </summary>
         public static void WriteLine(string message, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Verbose, LoggerType loggerType = LoggerType.Default)
         {
-            WriteLine(message, "", "", LogSeverity.Warning, LogVerbocity.Quiet, loggerType);
+            WriteLine(message, "", "", severity, verbocity, loggerType);
         }
 
         public static void WriteLine(string message, string MODNAME, LogSeverity severity = LogSeverity.Info, LogVerbocity verbocity = LogVerbocity.Verbose, LoggerType loggerType = LoggerType.Default)
         {
-            WriteLine(message, MODNAME, "", LogSeverity.Warning, LogVerbocity.Quiet, loggerType);
+            WriteLine(message, MODNAME, "", severity, verbocity, loggerType);
         }
 
         /// <summary>
