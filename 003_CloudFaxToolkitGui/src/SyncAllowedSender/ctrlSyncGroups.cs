@@ -38,7 +38,8 @@ namespace CloudFaxToolkit.Gui.SyncAllowedSender
 
             // Starts the directory check before the first fill, so the list first shows the stored
             // InActiveDirectory values. Calling Init again while the worker is busy throws
-            // InvalidOperationException.
+            // InvalidOperationException. Add and Delete wait for the worker, which loops over _groups.
+            btnAddGroup.Enabled = btnDeleteGroup.Enabled = false;
             bgWGroups.RunWorkerAsync();
 
             ReloadOlv();
@@ -102,6 +103,7 @@ namespace CloudFaxToolkit.Gui.SyncAllowedSender
 
         private void ctx_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            if (bgWGroups.IsBusy) return;
             switch (e.ClickedItem.Text)
             {
                 // Each branch raises ConfigChanged again after the helper has already raised it,
@@ -187,13 +189,13 @@ namespace CloudFaxToolkit.Gui.SyncAllowedSender
         }
         /// <summary>
         /// Runs back on the UI thread, so the list can safely be rebuilt here to show the directory
-        /// results. Add Group is enabled only at this point.
+        /// results. Add Group and Delete Group are enabled only at this point.
         /// </summary>
         private void bgWGroups_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ReloadOlv();
 
-            btnAddGroup.Enabled = true;
+            btnAddGroup.Enabled = btnDeleteGroup.Enabled = true;
         }
         #endregion
 
