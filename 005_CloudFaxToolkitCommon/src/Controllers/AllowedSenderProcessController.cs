@@ -88,10 +88,17 @@ namespace CloudFaxToolkit.Common.Controllers
 			{
 				DAL.Process process = null;
 				// The claim result is not used; the process is fetched separately afterwards and
-				// may be null when nothing is due.
-				DalController.ProcessClaim(ProcessType.AllowedSenderSync);
-				process = DalController.ProcessGetTopFolder(ProcessType.AllowedSenderSync);
-				if(process != null) SyncSenders(process);
+				// may be null when nothing is due. A database error is logged and the next poll tries again.
+				try
+				{
+					DalController.ProcessClaim(ProcessType.AllowedSenderSync);
+					process = DalController.ProcessGetTopFolder(ProcessType.AllowedSenderSync);
+					if(process != null) SyncSenders(process);
+				}
+				catch (Exception ex)
+				{
+					LogController.LogError(controllerName, "An unexpected error occured polling the Allowed Sender Sync Process: " + ex.Message + ".");
+				}
 				Thread.Sleep(60000);
 			}
 		}

@@ -123,10 +123,17 @@ namespace CloudFaxToolkit.Common.Controllers
             while (true)
             {
                 // Claims a due purge process for this node before reading it, then runs at most
-                // one purge per minute.
-                DalController.ProcessClaim(ProcessType.FolderPurge);
-                DAL.Process p = DalController.ProcessGetTopFolder(ProcessType.FolderPurge);
-                if (p != null) CleanPurgeFolder(p);
+                // one purge per minute. A database error is logged and the next poll tries again.
+                try
+                {
+                    DalController.ProcessClaim(ProcessType.FolderPurge);
+                    DAL.Process p = DalController.ProcessGetTopFolder(ProcessType.FolderPurge);
+                    if (p != null) CleanPurgeFolder(p);
+                }
+                catch (Exception ex)
+                {
+                    LogController.LogError("PurgeProcessController", "An unexpected error occured polling the Folder Purge Process: " + ex.Message + ".");
+                }
                 System.Threading.Thread.Sleep(60000);
             }
         }
