@@ -176,7 +176,7 @@ namespace CloudFaxToolkit.Common.DAL
             cmd.Parameters.Add("@JobName",                        SqlDbType.VarChar, 50).Value = (object)faxInfoOutbound.JobName ?? DBNull.Value;
             cmd.Parameters.Add("@BillingCode",                    SqlDbType.VarChar, 50).Value = (object)faxInfoOutbound.BillingCode ?? DBNull.Value;
             cmd.Parameters.Add("@FeedbackEmail",                  SqlDbType.VarChar, 50).Value = (object)faxInfoOutbound.FeedbackEmail ?? DBNull.Value;
-            cmd.Parameters.Add("@CallBackUrl",                    SqlDbType.VarChar, 50).Value = (object)faxInfoOutbound.CallBackUrl ?? DBNull.Value;
+            cmd.Parameters.Add("@CallBackUrl",                    SqlDbType.VarChar, 255).Value = (object)faxInfoOutbound.CallBackUrl ?? DBNull.Value;
             cmd.Parameters.Add("@WfProductId",                    SqlDbType.UniqueIdentifier).Value = faxInfoOutbound.WfProductId;
             cmd.Parameters.Add("@WfUserId",                       SqlDbType.UniqueIdentifier).Value = faxInfoOutbound.WfUserId;
             cmd.Parameters.Add("@FromName",                       SqlDbType.VarChar, 255).Value = (object)faxInfoOutbound.FromName ?? DBNull.Value;
