@@ -76,7 +76,13 @@ namespace CloudFaxToolkit.Common.DAL
                         // Drop folder rows carry no page figure, so Pages stays null rather than
                         // zero.
                         volumeMetric.Pages = null;
-                        volumeMetricList.Add(volumeMetric);
+                        // The procedure groups by type and status; a type's other statuses are
+                        // added into its first entry, as in the SQLite layer.
+                        var sameType = volumeMetricList.Find(i => i.Description == volumeMetric.Description);
+                        if (sameType != null)
+                            sameType.Volume += volumeMetric.Volume;
+                        else
+                            volumeMetricList.Add(volumeMetric);
                     }
                 }
             }
@@ -280,7 +286,7 @@ namespace CloudFaxToolkit.Common.DAL
                     {
                         ProcessMetric processMetric = new ProcessMetric();
                         processMetric.Category = "Inbound Action";
-                        processMetric.Process = ((ActionProcessorType)dr["ActionType"]).ToString();
+                        processMetric.Process = dr["ActionType"] == DBNull.Value ? "Unknown" : ((ActionProcessorType)dr["ActionType"]).ToString();
                         processMetric.Status = (ProcessStatus)dr["Status"];
                         processMetric.Volume = (int)dr["Count"];
                         processMetricList.Add(processMetric);
