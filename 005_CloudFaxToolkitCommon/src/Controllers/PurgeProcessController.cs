@@ -145,13 +145,14 @@ namespace CloudFaxToolkit.Common.Controllers
                 // Files and folders older than this cutoff are deleted. For example,
                 // PurgeFileAgeSecs 86400 removes anything older than one day.
                 DateTime dt = DateTime.Now.AddSeconds(-1 * f.PurgeFileAgeSecs);
-                foreach (var yearFolder in Directory.GetDirectories(f.FullPath))
+                foreach (var dayFolder in Directory.GetDirectories(f.FullPath))
                 {
-                    foreach (var monthFolder in Directory.GetDirectories(yearFolder))
+                    foreach (var hourFolder in Directory.GetDirectories(dayFolder))
                     {
-                        // Subfolders are expected as year/month; "2023" + "0415" + "00" parses as
-                        // 2023-04-15 00:00. Folders that do not parse are left alone.
-                        string folderName = new DirectoryInfo(yearFolder).Name + new DirectoryInfo(monthFolder).Name +"00";
+                        // Subfolders are expected as day/hour, as the jobs write them (yyyyMMdd\HH);
+                        // "20230415" + "14" + "00" parses as 2023-04-15 14:00. Folders that do not
+                        // parse are left alone.
+                        string folderName = new DirectoryInfo(dayFolder).Name + new DirectoryInfo(hourFolder).Name +"00";
                         DateTime folderDate;
                         if (DateTime.TryParseExact(folderName, "yyyyMMddHHmm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out folderDate))
                         {
@@ -159,21 +160,21 @@ namespace CloudFaxToolkit.Common.Controllers
                             {
                                 // Each delete failure is ignored so one locked item does not stop
                                 // the rest of the purge.
-                                try { Directory.Delete(monthFolder, true); }
+                                try { Directory.Delete(hourFolder, true); }
                                 catch { }
                             }
                         }
                     }
-                    // Empty year folders are removed only after their old subfolders have been
+                    // Empty day folders are removed only after their old hour folders have been
                     // deleted.
-                    if (Directory.GetDirectories(yearFolder).Length == 0)
+                    if (Directory.GetDirectories(dayFolder).Length == 0)
                     {
-                        try { Directory.Delete(yearFolder); }
+                        try { Directory.Delete(dayFolder); }
                         catch { }
                     }
                 }
                 // Loose files in the root are aged by last write time; files in subfolders other
-                // than the year/month ones are untouched.
+                // than the day/hour ones are untouched.
                 foreach (FileInfo file in new DirectoryInfo(f.FullPath).GetFiles())
                 {
                     if (DateTime.Compare(file.LastWriteTime, dt) == -1)

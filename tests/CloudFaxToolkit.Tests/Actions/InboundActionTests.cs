@@ -15,7 +15,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.Actions
 {
     /// <summary>
-    /// Issue 5, job 8: the inbound actions the service's two threads create per term number from
+    /// The inbound actions the service's two threads create per term number from
     /// InboundActionConfig and then carry out: route to a folder, email through SMTP, print.
     /// </summary>
     public class InboundActionTests

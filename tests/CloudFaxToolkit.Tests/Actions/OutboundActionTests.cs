@@ -16,7 +16,7 @@ using CloudFaxToolkit.Tests.DropFolders;
 namespace CloudFaxToolkit.Tests.Actions
 {
     /// <summary>
-    /// Issue 5, job 9: the outbound actions the service's two threads create for faxes whose result
+    /// The outbound actions the service's two threads create for faxes whose result
     /// is in (by fax line, print-driver source and drop folder) and then carry out: save to disk
     /// with result metadata, print, Epic notification.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.DropFolders
 {
     /// <summary>
-    /// Issue 5, job 4: each kind of dropped file, in the format its parser reads, claimed and parsed
+    /// Each kind of dropped file, in the format its parser reads, claimed and parsed
     /// by the drop-folder threads into outbound faxes for the send job.
     /// </summary>
     public class DropFolderKindTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.Service
 {
     /// <summary>
-    /// Job 10: the database archive (DalController.InitArchiver + DbArchiveProcessController), as
+    /// The database archive (DalController.InitArchiver + DbArchiveProcessController), as
     /// ServiceController.Start starts it, into an archive SQLite file made from the schema.
     /// </summary>
     public class ArchiveJobTests

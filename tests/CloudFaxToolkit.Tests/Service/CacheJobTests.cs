@@ -9,7 +9,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.Service
 {
     /// <summary>
-    /// Job 3: the cloud cache refresh (CacheProcessController), and the process claims every
+    /// The cloud cache refresh (CacheProcessController), and the process claims every
     /// scheduled job of the service rests on.
     /// </summary>
     public class CacheJobTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.Service
 {
     /// <summary>
-    /// Job 6: inbound faxes retrieved from the cloud and their images downloaded, through
+    /// Inbound faxes retrieved from the cloud and their images downloaded, through
     /// FaxController as ServiceController.Start joins it; then the per-node claims and the retry
     /// limit of the inbound loops.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace CloudFaxToolkit.Tests.Service
 {
     /// <summary>
-    /// Job 2: purge of old files in the configured folders (PurgeProcessController), as
+    /// Purge of old files in the configured folders (PurgeProcessController), as
     /// ServiceController.Start starts it.
     /// </summary>
     public class PurgeJobTests
