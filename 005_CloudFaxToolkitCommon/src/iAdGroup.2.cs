@@ -1,8 +1,0 @@
-namespace CloudFaxToolkit.Common
-{
-    public interface iAdGroup
-    {
-        string GroupName { get; set; }
-        string DomainName { get; set; }
-    }
-}
