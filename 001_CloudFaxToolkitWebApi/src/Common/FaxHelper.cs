@@ -193,6 +193,10 @@ namespace CloudFaxToolkit.WebApi.Common
             if (faxLine == null)
                 return false;
 
+            // Check that the login's ACLs grant the fax line, as FaxLinesForLoginGet lists them
+            if (cloudLoginACls == null || !cloudLoginACls.Exists(i => i.ACLType == ACLType.CftDomain && i.EntityId == faxLineId))
+                return false;
+
             return successFlag;
         }
 

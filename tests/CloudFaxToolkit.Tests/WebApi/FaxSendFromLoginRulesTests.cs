@@ -69,15 +69,25 @@ namespace CloudFaxToolkit.Tests.WebApi
         }
 
         [Fact]
-        public void FaxLine_MustExistInTheStore()
+        public void FaxLine_MustExistInTheStore_AndBeGrantedByTheLoginsAcls()
         {
             var store = new FaxLineStore();
             var line = new FaxLine { Id = Guid.NewGuid(), Name = "Sales" };
+            var otherLine = new FaxLine { Id = Guid.NewGuid(), Name = "Another account's line" };
             store.FaxLines.Add(line);
+            store.FaxLines.Add(otherLine);
             DalController.Init(store, "TEST");
+            var unknown = Guid.NewGuid();
+            var acls = new List<CloudLoginAcl>
+            {
+                new CloudLoginAcl { ACLType = ACLType.CftDomain, EntityId = line.Id },
+                new CloudLoginAcl { ACLType = ACLType.CftDomain, EntityId = unknown },
+                new CloudLoginAcl { ACLType = ACLType.Login, EntityId = otherLine.Id }
+            };
 
-            Assert.True((bool)Call("IsValidFaxLine", line.Id, new List<CloudLoginAcl>()));
-            Assert.False((bool)Call("IsValidFaxLine", Guid.NewGuid(), new List<CloudLoginAcl>()));
+            Assert.True((bool)Call("IsValidFaxLine", line.Id, acls));
+            Assert.False((bool)Call("IsValidFaxLine", unknown, acls));
+            Assert.False((bool)Call("IsValidFaxLine", otherLine.Id, acls));
         }
 
         [Fact]
