@@ -337,8 +337,9 @@ namespace CloudFaxToolkit.Common.Controllers
 					List<AllowedSender> cloudAllowedSenders = null;
 					LogController.LogInfo(controllerName, "Retrieving allowed sender for " + product.Name + ".  Fax number: " + StringHelper.GetDisplayPhoneNumber(product.InboundNumber, false, false, product.InboundNumber));
 
-					//wrap this in a while/try catch.  Sometimes, it just fails
-					while(cloudAllowedSenders == null)
+					//wrap this in a while/try catch.  Sometimes, it just fails; after three failed tries, a second apart, the product is skipped
+					int tries = 0;
+					while(cloudAllowedSenders == null && tries++ < 3)
 					{
 						try
 						{
@@ -348,7 +349,10 @@ namespace CloudFaxToolkit.Common.Controllers
 						{
 							LogController.LogError(controllerName, "Failed to retrieve allowed sender from API. " + e.Message);
 						}
+						if(cloudAllowedSenders == null) Thread.Sleep(1000);
 					}
+					if(cloudAllowedSenders == null)
+						throw new Exception("No allowed senders were retrieved from the API.");
 
 					LogController.LogInfo(controllerName, $"Found {cloudAllowedSenders.Count} allowed senders for {product.Name}");
 					foreach(var sender in cloudAllowedSenders)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using CloudFaxToolkit.Common;
 using CloudFaxToolkit.Common.Controllers;
 using CloudFaxToolkit.Common.DAL;
@@ -17,9 +18,9 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
     {
         /// <summary>
         /// A new store and cloud whose account holds these allowed senders too, the sync module on
-        /// with the given configuration.
+        /// with the given configuration. Returns the account's file.
         /// </summary>
-        private static void NewApp(AllowedSenderSyncModuleConfig syncConfig, params string[] allowedSenders)
+        private static string NewApp(AllowedSenderSyncModuleConfig syncConfig, params string[] allowedSenders)
         {
             var cloud = TestStore.NewApp();
             var account = Path.Combine(cloud, "account.xml");
@@ -30,6 +31,7 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
             DalController.ConfigUpdate(config);
             AppConfig.DalConfig = null;
             DalController.AllowedSenderSyncModuleConfigInsert(syncConfig);
+            return account;
         }
 
         private static string Sender(Guid faxLine, string email) => "<AllowedSender ProductId='" + faxLine + "' EmailAddress='" + email + "' />";
@@ -78,6 +80,22 @@ namespace CloudFaxToolkit.Tests.ActiveDirectory
             Assert.Equal(new[] { "ann.lee@example.test", "bob.ray@example.test", "fax-gateway", "scanner@example.test" }, CloudSenders(TestStore.MainFaxLine));
             Assert.Equal(new[] { "cy.diaz@example.test" }, CloudSenders(AdTestDomain.BillingFaxLine));
             Assert.True(ProfileInterface.GetAllowedSenderList(TestStore.ApiUser, TestStore.ApiPassword, TestStore.MainFaxLine).Result.Single(i => i.EmailAddress == "bob.ray@example.test").UseFeedback);
+        }
+
+        [Fact]
+        public void Sync_SkipsAFaxLineWhoseSendersTheApiCannotGive_AndSyncsTheOthers()
+        {
+            AdTestDomain.Write();
+            var account = NewApp(new AllowedSenderSyncModuleConfig { Groups = new List<GroupConfig> { new GroupConfig("Fax Senders", TestStore.MainFaxLine, true, null) } },
+                Sender(TestStore.MainFaxLine, "old.hand@example.test"));
+            Assert.Contains(AppConfig.Products, i => i.Id == AdTestDomain.BillingFaxLine);
+            // The billing line leaves the account after the service cached it.
+            File.WriteAllText(account, Regex.Replace(File.ReadAllText(account), "<FaxLine Id=\"" + AdTestDomain.BillingFaxLine + "\"[^>]*>", ""));
+
+            var process = RunSync();
+
+            Assert.Equal(ProcessStatus.Complete, process.Status);
+            Assert.Equal(new[] { "ann.lee@example.test", "bob.ray@example.test" }, CloudSenders(TestStore.MainFaxLine));
         }
 
         [Fact]
