@@ -223,15 +223,20 @@ namespace CloudFaxToolkit.Gui
             nudRetentionDays.Value = archiverConfig.RetentionDays;
 
             // Stored hours are UTC; adding timeZoneOffset turns them into local hours for display,
-            // and one subtraction of 24 wraps past midnight. For example, a stored start of 22
-            // with an offset of 3 gives 25, which is shown as 1.
+            // and one subtraction or addition of 24 wraps past midnight. For example, a stored
+            // start of 22 with an offset of 3 gives 25, which is shown as 1, and a stored 1 with
+            // an offset of -5 gives -4, which is shown as 20.
             int startHour = archiverConfig.MilitaryTimeHourStartUtc + timeZoneOffset;
             if (startHour > 23)
                 startHour = startHour - 24;
+            else if (startHour < 0)
+                startHour = startHour + 24;
 
             int endHour = archiverConfig.MilitaryTimeHourEndUtc + timeZoneOffset;
             if (endHour > 23)
                 endHour = endHour - 24;
+            else if (endHour < 0)
+                endHour = endHour + 24;
 
             txtPurgeTimeToRun.Text = startHour.ToString();
             txtPurgeTimeToRunEnd.Text = endHour.ToString();
@@ -248,16 +253,21 @@ namespace CloudFaxToolkit.Gui
             archiverConfig.RetentionDays = (int)nudRetentionDays.Value;
 
             // This undoes the conversion in loadArchiveConfig: the local hour minus timeZoneOffset
-            // gives the UTC hour, and one addition of 24 wraps below midnight. For example, a
-            // local 1 with an offset of 3 gives -2, which is stored as 22. int.Parse throws on
+            // gives the UTC hour, and one addition or subtraction of 24 wraps past midnight. For
+            // example, a local 1 with an offset of 3 gives -2, which is stored as 22, and a local
+            // 20 with an offset of -5 gives 25, which is stored as 1. int.Parse throws on
             // empty or non-numeric text, so the hour boxes must hold whole numbers before saving.
             int startHour = int.Parse(txtPurgeTimeToRun.Text) - timeZoneOffset;
             if (startHour < 0)
                 startHour = startHour + 24;
+            else if (startHour > 23)
+                startHour = startHour - 24;
 
             int endHour = int.Parse(txtPurgeTimeToRunEnd.Text) - timeZoneOffset;
             if (endHour < 0)
                 endHour = endHour + 24;
+            else if (endHour > 23)
+                endHour = endHour - 24;
             
             archiverConfig.MilitaryTimeHourStartUtc = startHour;
             archiverConfig.MilitaryTimeHourEndUtc = endHour;

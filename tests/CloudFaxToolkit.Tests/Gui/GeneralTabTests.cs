@@ -79,6 +79,28 @@ namespace CloudFaxToolkit.Tests.Gui
         }
 
         [Fact]
+        public void Save_WestOfUtc_StoresAnEveningPurgeWindowInUtcHours_AndRefreshShowsItInLocalHours()
+        {
+            GuiApp.Start();
+            using (var frm = GuiApp.MainWindow())
+            {
+                // A machine at UTC-5.
+                typeof(frmCFT).GetField("timeZoneOffset", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, -5);
+                GuiApp.Get<CheckBox>(frm, "chkPurgeEnabled").Checked = true;
+                GuiApp.Get<TextBox>(frm, "txtPurgeTimeToRun").Text = "20";
+                GuiApp.Get<TextBox>(frm, "txtPurgeTimeToRunEnd").Text = "23";
+                Assert.StartsWith("Configuration successfully saved.", GuiApp.Answer(() => GuiApp.Click(frm, "btnConfigSave_Click")).Single());
+
+                ArchiverConfig archiver = DalController.ArchiverConfigGet();
+                Assert.Equal(1, archiver.MilitaryTimeHourStartUtc);
+                Assert.Equal(4, archiver.MilitaryTimeHourEndUtc);
+                GuiApp.Answer(() => GuiApp.Click(frm, "btnConfigRefresh_Click"));
+                Assert.Equal("20", GuiApp.Get<TextBox>(frm, "txtPurgeTimeToRun").Text);
+                Assert.Equal("23", GuiApp.Get<TextBox>(frm, "txtPurgeTimeToRunEnd").Text);
+            }
+        }
+
+        [Fact]
         public void Refresh_ReloadsTheStoredConfig_AndEnablesTheModulesThatHaveAConfiguration()
         {
             GuiApp.Start();
