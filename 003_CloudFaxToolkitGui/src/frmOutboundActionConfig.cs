@@ -233,11 +233,17 @@ namespace CloudFaxToolkit.Gui
                 return;
             }
 
-            // Only Product sources are checked here. SourceId for a DropFolder source is read
-            // later from selectedDropFolderConfig.
+            // Fax line and drop folder sources must have one picked; SourceId is read later from
+            // the selection.
             if (sourceType == OutboundActionSourceType.FaxLine && selectedProduct == null)
             {
                 MessageBox.Show("Please select a fax line.", "No Fax Line Found", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            if (sourceType == OutboundActionSourceType.DropFolder && selectedDropFolderConfig == null)
+            {
+                MessageBox.Show("Please select a drop folder.", "No Drop Folder Found", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 

@@ -89,6 +89,11 @@ namespace CloudFaxToolkit.Tests.Gui
             GuiApp.Start();
             var add = new frmOutboundActionConfig(FormType.Add, Guid.Empty);
             Assert.Equal(new[] { "Please select a fax line." }, GuiApp.Answer(() => GuiApp.Click(add, "btnSave_Click")));
+            var dropFolder = new frmOutboundActionConfig(FormType.Add, Guid.Empty);
+            GuiApp.Get<ComboBox>(dropFolder, "cmbSourceType").SelectedItem = OutboundActionSourceType.DropFolder;
+            GuiApp.Get<CheckBox>(dropFolder, "chkUseFaxImage").Checked = true;
+            GuiApp.Get<CheckBox>(dropFolder, "chkUseMetaData").Checked = false;
+            Assert.Equal(new[] { "Please select a drop folder." }, GuiApp.Answer(() => GuiApp.Click(dropFolder, "btnSave_Click")));
 
             GuiApp.Answer(() => GuiApp.Click(add, "btnSelectProduct_Click"), DialogResult.OK, Pick<frmProductCacheLookup>("dgvProduct", "Name", "Main fax line"));
             GuiApp.Get<TextBox>(add, "txtActionInfo").Text = "/tmp/results";
