@@ -432,6 +432,7 @@ namespace CloudFaxToolkit.Gui
                                        LogSeverity.Error,
                                        LogVerbocity.Verbose,
                                        LoggerType.Default);
+                return;
             }
 
             MessageBox.Show("Successfully saved Print Driver Client settings.");

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,6 +36,14 @@ namespace CloudFaxToolkit.Tests.Gui
                 DalController.PrintDriverConfigUpdate(stored);
                 GuiApp.Click(frm, "btnPrintDriverConfigRefresh_Click");
                 Assert.Equal("/tmp/printdriver2", GuiApp.Get<TextBox>(frm, "txtPrintDriverAttachmentPath").Text);
+
+                // While another node holds the database for writing, the save fails and says only that.
+                using (var otherNode = new SQLiteConnection(AppConfig.ConnString))
+                {
+                    otherNode.Open();
+                    new SQLiteCommand("BEGIN IMMEDIATE", otherNode).ExecuteNonQuery();
+                    Assert.Equal(new[] { "Error writing Print Driver Client Config." }, GuiApp.Answer(() => GuiApp.Click(frm, "btnPrintDriverConfigSave_Click")));
+                }
             }
         }
 
