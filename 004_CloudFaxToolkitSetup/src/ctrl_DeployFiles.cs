@@ -92,8 +92,8 @@ namespace CloudFaxToolkit.Setup
 			}
 
 			// The temp folder is cleared only before a fresh unzip. Once files are unzipped, a
-			// second Start reuses them.
-			if (!FileHelper.HaveUnzipped)
+			// second Start reuses them while the temp folder of the chosen base folder holds them.
+			if (!FileHelper.HaveUnzipped || !Directory.Exists(SetupInfo.TempFolder))
 			{
 				if (FileHelper.DeleteTempDirectory())
 				{
@@ -108,7 +108,7 @@ namespace CloudFaxToolkit.Setup
 			}
 
 			// Unzip the binaries
-			if (!FileHelper.HaveUnzipped)
+			if (!FileHelper.HaveUnzipped || !Directory.Exists(SetupInfo.TempFolder))
 			{
 				try
 				{

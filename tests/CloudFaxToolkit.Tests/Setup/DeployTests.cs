@@ -37,6 +37,11 @@ namespace CloudFaxToolkit.Tests.Setup
 
             // A second install into the same folder stops before copying.
             Assert.Equal("Stopping: There are files in the base folder.", Deploy());
+            // Going back to pick another base folder, the install goes on there.
+            SetupInfo.BaseFolder = Path.Combine(_fx.Root, "deploy-other");
+            Assert.Null(Deploy());
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(SetupInfo.BaseFolder, "Service")));
+            SetupInfo.BaseFolder = baseFolder;
 
             // An update writes the install's settings into a config that the binaries carry.
             File.WriteAllText(Path.Combine(SetupInfo.TempFolder, "Service", "CloudFaxToolkit.Service.exe.config"),
