@@ -72,7 +72,7 @@ namespace CloudFaxToolkit.Setup
 				bkworker.CancelAsync();
 			}
 
-			System.Threading.SpinWait.SpinUntil(() => { return !bkworker.IsBusy; });
+			System.Threading.SpinWait.SpinUntil(() => { Application.DoEvents(); return !bkworker.IsBusy; });
 			Application.DoEvents();
 			AppHelper.UpdateButtonState();
 
